@@ -1,0 +1,4 @@
+namespace JALMELIO.Business.Commons
+{
+    public delegate void DeviceConnectHandler(string mcuId);
+}

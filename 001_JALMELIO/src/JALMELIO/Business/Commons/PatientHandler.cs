@@ -1,0 +1,6 @@
+using JALMELIO.Business.Patients;
+
+namespace JALMELIO.Business.Commons
+{
+    public delegate void PatientHandler(Patient patient); 
+}

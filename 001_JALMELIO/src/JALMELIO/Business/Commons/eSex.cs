@@ -1,0 +1,8 @@
+namespace JALMELIO.Business.Commons
+{
+    public enum eSex
+    {
+        Man =1,
+        Woman =2
+    }
+}

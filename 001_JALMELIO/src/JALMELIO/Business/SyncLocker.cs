@@ -1,0 +1,21 @@
+using Valneno.Business;
+
+namespace JALMELIO.Business
+{
+    public class SyncLocker
+    {
+        public SyncLocker() { }
+        static object _sycnObj = new object();
+        static SyncLocker _instance;
+        public static SyncLocker GetInstance()
+        {
+            lock (_sycnObj)
+            {
+                if (_instance == null)
+                    _instance = new SyncLocker();
+                return _instance;
+            }
+        }
+
+    }
+}
