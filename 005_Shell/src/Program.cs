@@ -43,6 +43,7 @@ namespace Shell
             if (BackupDirectory.Exists)
                 BackupDirectory.Delete(true);
             BackupDirectory.Create();
+            BackupDirectory.Refresh(); // Mono keeps the state read before Create and refuses the attributes otherwise
             BackupDirectory.Attributes = FileAttributes.Hidden;
             foreach (System.IO.FileInfo oUpdateFile in UpdateDirectory.GetFiles())
             {
