@@ -5,10 +5,16 @@ set -uo pipefail
 cd "$(dirname "$0")/.."
 dotnet build JALMELIO.slnx -v q -nologo || exit 1
 dotnet build tests/JALMELIO.Tests.csproj -v q -nologo || exit 1
-runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+# The tests run in a copy of the app folder, with the runner beside the program, so that
+# Application.StartupPath (settings, database, templates) is that temporary app folder.
+run=$(mktemp -d)
+cp -r app/. "$run"/
+cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit* "$run"/
 export MONO_IOMAP=all
-xvfb-run -a mono "$runner" app/JALMELIO.Tests.dll -noshadow -xml app/TestResults.xml "$@"
+(cd "$run" && xvfb-run -a mono xunit.console.exe JALMELIO.Tests.dll -noshadow -xml TestResults.xml "$@")
 rc=$?
+cp "$run"/TestResults.xml app/TestResults.xml 2>/dev/null || { rm -rf "$run"; echo "0 passed, 1 failed"; exit 1; }
+rm -rf "$run"
 total=$(grep -o 'total="[0-9]*"' app/TestResults.xml | head -1 | grep -o '[0-9]*')
 failed=$(grep -o 'failed="[0-9]*"' app/TestResults.xml | head -1 | grep -o '[0-9]*')
 skipped=$(grep -o 'skipped="[0-9]*"' app/TestResults.xml | head -1 | grep -o '[0-9]*')
