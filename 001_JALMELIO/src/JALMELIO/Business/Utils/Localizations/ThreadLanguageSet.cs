@@ -18,7 +18,7 @@ namespace JALMELIO.Business.Utils.Localizations
             Thread td1 = td;
             // The stored value is compared with ESoftLanguage names, so it must match an enum name
             // exactly.
-            string l = VarConfig.GetValue("language");
+            string l = VarConfig.GetValue("Language");
 
             // Both culture and UI culture are set, so number and date formatting change along with
             // the resources shown.
