@@ -108,6 +108,7 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 				{
 					Directory.CreateDirectory(trendReportPath);
 				}
+				Directory.CreateDirectory(appPath + @"\ExcelReport\");//charts are drawn to temporary files here
 
 				//生成Excel文件
 				string orginalFilePath = appPath + @"\xlsTemp\" + "Temp.xls";//原型
@@ -206,7 +207,7 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 
 			reportSheet.Cells[rowIndex + 1, 3] = patient.LastName + @" " + patient.FirstName;
 			reportSheet.Cells[rowIndex + 2, 3] = patient.Birthday.ToShortDateString() + @".";
-			reportSheet.Cells[rowIndex + 3, 3] = Runtimer.GetInstance().Unit;
+			reportSheet.Cells[rowIndex + 3, 3] = showUnit;
 
 			// The bottom border goes on the page's last row, rowIndex + 53, across the 10 page
 			// columns, marking the end of each page.
