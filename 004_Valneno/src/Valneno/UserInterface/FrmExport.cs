@@ -37,7 +37,7 @@ namespace Valneno.UserInterface
 
             //显示当前默认的查询时间范围以及工作量选择情况
             cmbQueryType.Text = new ComboxQueryType().Parse(_queryTimeManager.EQueryType);
-            if (_queryTimeManager.EQueryType == eQueryType.CUSTOM)
+            if (_queryTimeManager.EQueryType == eQueryType.Custom)
             {
                 this.dtpStartTime.Value = _queryTimeManager.StartTime;
                 // The picker shows the last included day, which is one day before the stored end
@@ -98,30 +98,30 @@ namespace Valneno.UserInterface
                 var queryType = new ComboxQueryType().ReParse(cmbQueryType.SelectedItem.ToString());
                 switch (queryType)
                 {
-                    case eQueryType.LAST90DAYS:
+                    case eQueryType.Last90Days:
                         this.dtpEndTime.Value = DateTime.Now.Date;
                         // Ninety days including today. For example, if today is 31 March in a
                         // non-leap year, the start is 1 January.
                         this.dtpStartTime.Value = DateTime.Now.AddDays(-89).Date;
                         break;
-                    case eQueryType.LAST7DAYS:
+                    case eQueryType.Last7Days:
                         this.dtpEndTime.Value = DateTime.Now.Date;
                         // Seven days including today.
                         this.dtpStartTime.Value = DateTime.Now.AddDays(-6).Date;
                         break;
-                    case eQueryType.LAST30DAYS:
+                    case eQueryType.Last30Days:
                         this.dtpEndTime.Value = DateTime.Now.Date;
                         // Thirty days including today.
                         this.dtpStartTime.Value = DateTime.Now.AddDays(-29).Date;
                         break;
-                    case eQueryType.TODAY:
+                    case eQueryType.Today:
                         this.dtpEndTime.Value = DateTime.Now.Date;
                         this.dtpStartTime.Value = DateTime.Now.Date;
                         break;
                 }
 
                 // Only CUSTOM lets the user edit the dates. Every other choice fixes them above.
-                if (queryType != eQueryType.CUSTOM)
+                if (queryType != eQueryType.Custom)
                 {
                     this.dtpEndTime.Enabled = false;
                     this.dtpStartTime.Enabled = false;

@@ -45,7 +45,7 @@ namespace Valneno.UserInterface
 				Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 				Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
 			}
-            else if (language == ESoftLanguage.Polish.ToString())
+            else if (language == ESoftLanguage.Poland.ToString())
 			{
 				Thread.CurrentThread.CurrentCulture = new CultureInfo("pl-PL");
 				Thread.CurrentThread.CurrentUICulture = new CultureInfo("pl-PL");

@@ -2232,17 +2232,17 @@ namespace Valneno.UserInterface
                 eQueryType queryType = (new ComboxQueryType()).ReParse(cmbQueryType.SelectedItem.ToString());
                 switch (queryType)
                 {
-                    case eQueryType.LastMonth:
+                    case eQueryType.Last30Days:
                         dtpEndTime.Value = DateTime.Now.Date;
                         // The offsets are inclusive of today. -29 spans 30 calendar days, -6 spans
                         // 7 and -89 spans 90.
                         dtpStartTime.Value = DateTime.Now.Date.AddDays(-29);
                         break;
-                    case eQueryType.LastWeek:
+                    case eQueryType.Last7Days:
                         dtpEndTime.Value = DateTime.Now.Date;
                         dtpStartTime.Value = DateTime.Now.Date.AddDays(-6);
                         break;
-                    case eQueryType.LastThreeMonth:
+                    case eQueryType.Last90Days:
                         dtpEndTime.Value = DateTime.Now.Date;
                         dtpStartTime.Value = DateTime.Now.Date.AddDays(-89);
                         break;
@@ -2250,7 +2250,7 @@ namespace Valneno.UserInterface
                         dtpEndTime.Value = DateTime.Now.Date;
                         dtpStartTime.Value = DateTime.Now.Date; ;
                         break;
-                    case eQueryType.UserDefine:
+                    case eQueryType.Custom:
                         break;
                 }
 
@@ -2258,7 +2258,7 @@ namespace Valneno.UserInterface
 
                 // The preset ranges lock the pickers. Only a user-defined range lets them be
                 // edited, which routes changes through the picker handlers.
-                if (queryType != eQueryType.UserDefine)
+                if (queryType != eQueryType.Custom)
                 {
                     dtpEndTime.Enabled = false;
                     dtpStartTime.Enabled = false;
