@@ -36,7 +36,7 @@ namespace Valneno.UserInterface
             }
             foreach (Patient p in lstRemovedPatient)
             {
-                PatientManager.GetInstance().FuncRemovePatient(p);
+                PatientManager.GetInstance().FuncRemovePatient(p.Id);
             }
             this.DialogResult = DialogResult.OK;
         }
