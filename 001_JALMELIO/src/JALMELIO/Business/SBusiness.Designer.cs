@@ -250,6 +250,11 @@ namespace JALMELIO.Business
             get { return ResourceManager.GetString("Night", resourceCulture); }
         }
 
+        public static string PatientIdExists
+        {
+            get { return ResourceManager.GetString("PatientIdExists", resourceCulture); }
+        }
+
         public static string PlsReinstallExcel
         {
             get { return ResourceManager.GetString("PlsReinstallExcel", resourceCulture); }

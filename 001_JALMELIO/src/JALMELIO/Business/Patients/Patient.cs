@@ -1,11 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using JALMELIO.Log;
+using System.Globalization;
 using JALMELIO.Business.Commons;
 using JALMELIO.Business.Runtimes;
 using System.Windows.Forms;
-using JALMELIO.Communication;
 
 namespace JALMELIO.Business.Patients
 {
@@ -237,10 +236,9 @@ namespace JALMELIO.Business.Patients
                         while (dr.Read())
                         {
                             PatientResult patientResult = new PatientResult();
-                            // measureDT is stored as text and parsed with the current culture, so
-                            // stored dates must match the format the machine's culture reads. Any
-                            // NULL column throws on these casts and parses.
-                            patientResult.MeasureDT = DateTime.Parse((string)dr["measureDT"]);
+                            // measureDT is stored as text in the invariant culture. Any NULL
+                            // column throws on these casts and parses.
+                            patientResult.MeasureDT = DateTime.Parse((string)dr["measureDT"], CultureInfo.InvariantCulture);
                             patientResult.BloodSugar = float.Parse(dr["bloodSugar"].ToString());
                             // Flags are stored as integers; any nonzero value reads as true.
                             patientResult.EnableInCalc = (int.Parse(dr["enableInCalc"].ToString()) == 0) ? false : true;
@@ -278,9 +276,9 @@ namespace JALMELIO.Business.Patients
         {
             if (this._patientResultManager != null && lstDeviceResult != null)
             {
-                // Here the table name is passed without quoting or escaping, unlike the name used
-                // when loading. The refresh is skipped silently if results were never loaded.
-                _patientResultManager.FuncRefreshResults(lstDeviceResult, "PatientResult" + _id, _patientCustomCondition);
+                // The table name is quoted the same way as when loading. The refresh is skipped
+                // silently if results were never loaded.
+                _patientResultManager.FuncRefreshResults(lstDeviceResult, "\"PatientResult" + (_id ?? string.Empty).Replace("\"", "\"\"") + "\"", _patientCustomCondition);
             }
         }
         /// <summary>
@@ -294,7 +292,7 @@ namespace JALMELIO.Business.Patients
             {
                 // Skipped silently if FuncQueryResult has not run yet, because the manager is
                 // still null.
-                _patientResultManager.FuncManualAddResult(measureDt, bloodSugar, "PatientResult" + _id, _patientCustomCondition);
+                _patientResultManager.FuncManualAddResult(measureDt, bloodSugar, "\"PatientResult" + (_id ?? string.Empty).Replace("\"", "\"\"") + "\"", _patientCustomCondition);
             }
         }
         /// <summary>
@@ -348,9 +346,9 @@ namespace JALMELIO.Business.Patients
             {
                 for (int i = 0; i < values.Length; i++)
                 {
-                    // Every value is bound as a string, including the 0/1 weekday flags and the
-                    // hour/minute numbers. A null value also becomes an empty string.
-                    sqlComm.Parameters.AddWithValue("@p" + i, Convert.ToString(values[i]));
+                    // Every value is bound as a string in the invariant culture, including the 0/1
+                    // weekday flags and the hour/minute numbers. A null value becomes an empty string.
+                    sqlComm.Parameters.AddWithValue("@p" + i, Convert.ToString(values[i], CultureInfo.InvariantCulture));
                 }
                 try
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using JALMELIO.Business.Runtimes;
 
@@ -183,6 +184,8 @@ namespace JALMELIO.Business.Patients
         /// <param name="patientCustomCondition"></param>
         public void FuncFreshPatientCustomCondition(PatientCustomCondition patientCustomCondition)
         {
+            for (int i = 0; i < _lstPatientResult.Count; i++)
+                _lstPatientResult[i].FuncRefreshTimeSlice(patientCustomCondition);
             FuncCalcute(patientCustomCondition);
         }
 
@@ -215,10 +218,10 @@ namespace JALMELIO.Business.Patients
                 string sql = @"INSERT INTO " + dbName + " VALUES(@measureDT,@bloodSugar,@enableInCalc,@isManualSetEnable,@isManualAdd,@comment);";
                 using (System.Data.SQLite.SQLiteCommand sQLiteCommand = new System.Data.SQLite.SQLiteCommand(sql, DataBaseConfig.GetInstance().Conn))
                 {
-                    // Date and number are stored as text in the current culture's format, so
-                    // reading them back depends on the same culture.
-                    sQLiteCommand.Parameters.AddWithValue("@measureDT", patientResult.MeasureDT.ToString());
-                    sQLiteCommand.Parameters.AddWithValue("@bloodSugar", patientResult.BloodSugar.ToString());
+                    // Date and number are stored as text in the invariant culture, so reading them
+                    // back does not depend on the language chosen.
+                    sQLiteCommand.Parameters.AddWithValue("@measureDT", patientResult.MeasureDT.ToString(CultureInfo.InvariantCulture));
+                    sQLiteCommand.Parameters.AddWithValue("@bloodSugar", patientResult.BloodSugar.ToString(CultureInfo.InvariantCulture));
                     sQLiteCommand.Parameters.AddWithValue("@enableInCalc", patientResult.EnableInCalc == true ? "1" : "0");
                     sQLiteCommand.Parameters.AddWithValue("@isManualSetEnable", patientResult.IsManualSetEnable == true ? "1" : "0");
                     sQLiteCommand.Parameters.AddWithValue("@isManualAdd", patientResult.IsManualAdd == true ? "1" : "0");
@@ -258,8 +261,8 @@ namespace JALMELIO.Business.Patients
                     string sql1 = @"INSERT INTO " + dbName + " VALUES(@measureDT,@bloodSugar,@enableInCalc,@isManualSetEnable,@isManualAdd,@comment);";
                     using (System.Data.SQLite.SQLiteCommand sQLiteCommand = new System.Data.SQLite.SQLiteCommand(sql1, DataBaseConfig.GetInstance().Conn))
                     {
-                        sQLiteCommand.Parameters.AddWithValue("@measureDT", patientResult.MeasureDT.ToString());
-                        sQLiteCommand.Parameters.AddWithValue("@bloodSugar", patientResult.BloodSugar.ToString());
+                        sQLiteCommand.Parameters.AddWithValue("@measureDT", patientResult.MeasureDT.ToString(CultureInfo.InvariantCulture));
+                        sQLiteCommand.Parameters.AddWithValue("@bloodSugar", patientResult.BloodSugar.ToString(CultureInfo.InvariantCulture));
                         sQLiteCommand.Parameters.AddWithValue("@enableInCalc", patientResult.EnableInCalc == true ? "1" : "0");
                         sQLiteCommand.Parameters.AddWithValue("@isManualSetEnable", patientResult.IsManualSetEnable == true ? "1" : "0");
                         sQLiteCommand.Parameters.AddWithValue("@isManualAdd", patientResult.IsManualAdd == true ? "1" : "0");

@@ -30,11 +30,11 @@ namespace JALMELIO.Business.Patients
                             }
                             break;
                         case eTimeSlice.AftBreakfast:
-                            if (patientResult.BloodSugar > patientCustomCondition.BefMealHigh)
+                            if (patientResult.BloodSugar > patientCustomCondition.AftMealHigh)
                             {
                                 pieResult.AfterBreakfastAbove++;
                             }
-                            else if (patientResult.BloodSugar < patientCustomCondition.BefMealLow)
+                            else if (patientResult.BloodSugar < patientCustomCondition.AftMealLow)
                             {
                                 pieResult.AfterBreakfastBelow++;
                             }
@@ -58,11 +58,11 @@ namespace JALMELIO.Business.Patients
                             }
                             break;
                         case eTimeSlice.AftLunch:
-                            if (patientResult.BloodSugar > patientCustomCondition.BefMealHigh)
+                            if (patientResult.BloodSugar > patientCustomCondition.AftMealHigh)
                             {
                                 pieResult.AfterLunchAbove++;
                             }
-                            else if (patientResult.BloodSugar < patientCustomCondition.BefMealLow)
+                            else if (patientResult.BloodSugar < patientCustomCondition.AftMealLow)
                             {
                                 pieResult.AfterLunchBelow++;
                             }
@@ -86,11 +86,11 @@ namespace JALMELIO.Business.Patients
                             }
                             break;
                         case eTimeSlice.AftDinner:
-                            if (patientResult.BloodSugar > patientCustomCondition.BefMealHigh)
+                            if (patientResult.BloodSugar > patientCustomCondition.AftMealHigh)
                             {
                                 pieResult.AfterDinnerAbove++;
                             }
-                            else if (patientResult.BloodSugar < patientCustomCondition.BefMealLow)
+                            else if (patientResult.BloodSugar < patientCustomCondition.AftMealLow)
                             {
                                 pieResult.AfterDinnerBelow++;
                             }
