@@ -165,6 +165,7 @@ namespace Valneno.UI.Common.PC.Wizard
 					break;
 
 				case eWizardNodeType.StartPoint :
+					this.btnNext.Text = Resources.Next;
                     this.btnBack.Visible = false;
 					this.btnNext.Visible = true;					 
 					break;
