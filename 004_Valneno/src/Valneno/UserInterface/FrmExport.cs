@@ -15,7 +15,6 @@ using JALMELIO.Business.Utils;
 using JALMELIO.Business.Patients;
 using JALMELIO.Business.Commons;
 using JALMELIO.Business.Utils.Localizations;
-using JALMELIO.Business.Utils.StringOperators;
 using JALMELIO.Business.Utils.ExcelOperators;
 
 namespace Valneno.UserInterface

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 using JALMELIO.Forms;
 using Valneno.UI.Common.PC;
 using JALMELIO.Business.Patients;

@@ -130,6 +130,11 @@ namespace JALMELIO.Business.Doctors
                 if (this._dicDoctor.ContainsKey(id))
                 {
                     this._dicDoctor.Remove(id);
+                    using (SQLiteCommand command = new SQLiteCommand("DELETE FROM Doctors WHERE id =@id;", DataBaseConfig.GetInstance().Conn))
+                    {
+                        command.Parameters.AddWithValue("@id", id);
+                        command.ExecuteNonQuery();
+                    }
                 }
             }
         }
