@@ -13,15 +13,8 @@ using Valneno.Log;
 using Valneno.Xml;
 using Valneno.UI.Common.PC;
 
-using JALMELIO.Log;
 using JALMELIO.Business.Patients;
 using JALMELIO.Business.Runtimes;
-using JALMELIO.Business.Runtimes.Tables;
-using JALMELIO.Business.Runtimes.Dbs;
-using JALMELIO.Business.Runtimes.Stores;
-using JALMELIO.Business.Instrs;
-using JALMELIO.Business.Instrs.Communications;
-using JALMELIO.Business.Instrs.Analysises;
 
 namespace JALMELIO.Business.Utils.ExcelOperators
 {
@@ -748,7 +741,7 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 
 				//存图
 				Bitmap chartbit = graphicTrend.MasterPane.GetImage();
-				chartbit.Save(trendReportPath);
+				chartbit.Save(trendReportPath.Replace('\\', Path.DirectorySeparatorChar));//GDI+ under Mono does not map backslashes
 
 				return true;
 			}
@@ -932,7 +925,7 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 
 				//存图
 				Bitmap chartbit = graphicMealABTrend.MasterPane.GetImage();
-				chartbit.Save(trendReportPath);
+				chartbit.Save(trendReportPath.Replace('\\', Path.DirectorySeparatorChar));//GDI+ under Mono does not map backslashes
 
 				return true;
 			}
@@ -1027,14 +1020,14 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 					// releases it after layout.
 					using (Graphics g = graphicPie.CreateGraphics())
 					{
-						masterPane.SetLayout(g, PaneLayout.SquareColPriority);
+						masterPane.SetLayout(g, PaneLayout.SquareColPreferred);
 						graphicPie.AxisChange();
 						graphicPie.Invalidate();
 					}
 
 					//存图
 					Bitmap chartbit = graphicPie.MasterPane.GetImage();
-					chartbit.Save(pieReportPath);
+					chartbit.Save(pieReportPath.Replace('\\', Path.DirectorySeparatorChar));//GDI+ under Mono does not map backslashes
 
 					return true;
 				}
