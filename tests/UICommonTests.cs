@@ -1,0 +1,91 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using JALMELIO.Forms;
+using Valneno.UI.Common.PC.Wizard;
+using Valneno.UI.Common.Progress;
+using Xunit;
+
+namespace JALMELIO.Tests
+{
+    /// <summary>J11: the common controls; J12: the logbook's text-and-image cell.</summary>
+    public class UICommonTests
+    {
+        class Page : UserControl, IWizard
+        {
+            public eWizardNodeType Type; public IWizard NextPage; public string Calls = "";
+            public eWizardNodeType WizardNodeType { get { return Type; } }
+            public IWizard Next() { Calls += "N"; return NextPage; }
+            public void Previous() { Calls += "P"; }
+            public void RollBack() { Calls += "R"; }
+            public void BeforeExit() { Calls += "X"; }
+        }
+
+        // The wizard is hidden, never closed: closing asks in a message box, Exit ends the process.
+        [Fact]
+        public void WizardWalksNextAndBackAndButtonsFollowTheNodeTypes()
+        {
+            Page end = new Page { Type = eWizardNodeType.EndPoint };
+            Page start = new Page { Type = eWizardNodeType.StartPoint, NextPage = end };
+            BaseWizardForm form = new BaseWizardForm(start);
+            form.Show();
+            Button next = (Button)form.Controls.Find("btnNext", true)[0], back = (Button)form.Controls.Find("btnBack", true)[0];
+            string nextText = next.Text;
+            Assert.False(back.Visible);
+
+            next.PerformClick();
+            Assert.Same(form, end.FindForm());
+            Assert.True(back.Visible);
+            Assert.NotEqual(nextText, next.Text);
+
+            back.PerformClick();
+            Assert.Equal("NR", start.Calls);
+            Assert.Equal("P", end.Calls);
+            Assert.Same(form, start.FindForm());
+            Assert.Null(end.Parent);
+            Assert.False(back.Visible);
+            // Back on the first page must show Next again, or the next click would finish the wizard.
+            Assert.Equal(nextText, next.Text);
+
+            form.SetButtonEnable(eWizardButton.Next, false);
+            Assert.False(next.Enabled);
+            form.Hide();
+        }
+
+        [Fact]
+        public void ProgressBarFillsInProportionAndRefusesAValueAboveMaximum()
+        {
+            HProgressBar bar = new HProgressBar { Size = new Size(104, 20), FillColor = Color.Red, Value = 50 };
+            using (Bitmap bmp = new Bitmap(104, 20))
+            {
+                bar.DrawToBitmap(bmp, new Rectangle(0, 0, 104, 20));
+                // The inset is 2 px, so 100 usable pixels: Value 50 fills x = 2..51.
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(40, 10).ToArgb());
+                Assert.NotEqual(Color.Red.ToArgb(), bmp.GetPixel(60, 10).ToArgb());
+
+                bar.Value = 150;
+                Exception ex = Assert.ThrowsAny<Exception>(() => bar.DrawToBitmap(bmp, new Rectangle(0, 0, 104, 20)));
+                Assert.Contains("150", ex.Message);
+            }
+        }
+
+        [Fact]
+        public void TextImageCellDrawsItsImageAtTheRightOfTheText()
+        {
+            DataGridView grid = new DataGridView { Size = new Size(120, 40), RowHeadersVisible = false, ColumnHeadersVisible = false, AllowUserToAddRows = false };
+            grid.Columns.Add(new DataGridViewTextImageColumn { Width = 100 });
+            grid.Rows.Add("12.3");
+            using (Bitmap img = new Bitmap(8, 8))
+            using (Bitmap bmp = new Bitmap(120, 40))
+            {
+                using (Graphics g = Graphics.FromImage(img)) g.Clear(Color.Red);
+                ((DataGridViewTextImageCell)grid.Rows[0].Cells[0]).Img = img;
+                grid.DrawToBitmap(bmp, new Rectangle(0, 0, 120, 40));
+                Rectangle cell = grid.GetCellDisplayRectangle(0, 0, false);
+                int y = cell.Y + cell.Height / 2;
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(cell.Right - 2 - 4, y).ToArgb());
+                Assert.NotEqual(Color.Red.ToArgb(), bmp.GetPixel(cell.Right - 2 - 12, y).ToArgb());
+            }
+        }
+    }
+}
