@@ -5,12 +5,13 @@ set -uo pipefail
 cd "$(dirname "$0")/.."
 dotnet build JALMELIO.slnx -v q -nologo || exit 1
 dotnet build tests/JALMELIO.Tests.csproj -v q -nologo || exit 1
+bash stubs/xtmeter/start.sh --build || exit 1
 # The tests run in a copy of the app folder, with the runner beside the program, so that
 # Application.StartupPath (settings, database, templates) is that temporary app folder.
 run=$(mktemp -d)
 cp -r app/. "$run"/
 cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit* "$run"/
-export MONO_IOMAP=all
+export MONO_IOMAP=all LD_PRELOAD="$PWD/stubs/bin/libptyshim.so"
 (cd "$run" && xvfb-run -a mono xunit.console.exe JALMELIO.Tests.dll -noshadow -xml TestResults.xml "$@")
 rc=$?
 cp "$run"/TestResults.xml app/TestResults.xml 2>/dev/null || { rm -rf "$run"; echo "0 passed, 1 failed"; exit 1; }

@@ -240,6 +240,36 @@ namespace JALMELIO.Business
             get { return ResourceManager.GetString("MealABAverage", resourceCulture); }
         }
 
+        public static string MeterAdvancedMode
+        {
+            get { return ResourceManager.GetString("MeterAdvancedMode", resourceCulture); }
+        }
+
+        public static string MeterBasicMode
+        {
+            get { return ResourceManager.GetString("MeterBasicMode", resourceCulture); }
+        }
+
+        public static string MeterDayMonth
+        {
+            get { return ResourceManager.GetString("MeterDayMonth", resourceCulture); }
+        }
+
+        public static string MeterMonthDay
+        {
+            get { return ResourceManager.GetString("MeterMonthDay", resourceCulture); }
+        }
+
+        public static string MeterOff
+        {
+            get { return ResourceManager.GetString("MeterOff", resourceCulture); }
+        }
+
+        public static string MeterOn
+        {
+            get { return ResourceManager.GetString("MeterOn", resourceCulture); }
+        }
+
         public static string Name
         {
             get { return ResourceManager.GetString("Name", resourceCulture); }

@@ -321,7 +321,7 @@ namespace Valneno.UserInterface
             {
                 // Meter commands need both a connection and a pipe ID, because the target name is
                 // built as "XTInst" plus pipeID.
-                if (this._runtimer.ConnectStatus != eConnectStatus.Connected || string.IsNullOrEmpty(this._runtimer.pipeID))
+                if (this._runtimer.ConnectStatus != eConnectStatus.Connect || string.IsNullOrEmpty(this._runtimer.pipeID))
                 {
                     ValnenoMessageBox.ShowInfo(SUserInterface.NotConnectedMeter);
                     return;
@@ -353,7 +353,7 @@ namespace Valneno.UserInterface
         {
             try
             {
-                if (this._runtimer.ConnectStatus != eConnectStatus.Connected || string.IsNullOrEmpty(this._runtimer.pipeID))
+                if (this._runtimer.ConnectStatus != eConnectStatus.Connect || string.IsNullOrEmpty(this._runtimer.pipeID))
                 {
                     ValnenoMessageBox.ShowInfo(SUserInterface.NotConnectedMeter);
                     return;
@@ -384,7 +384,7 @@ namespace Valneno.UserInterface
         {
             try
             {
-                if (this._runtimer.ConnectStatus != eConnectStatus.Connected || string.IsNullOrEmpty(this._runtimer.pipeID))
+                if (this._runtimer.ConnectStatus != eConnectStatus.Connect || string.IsNullOrEmpty(this._runtimer.pipeID))
                 {
                     ValnenoMessageBox.ShowInfo(SUserInterface.NotConnectedMeter);
                     return;
@@ -411,7 +411,7 @@ namespace Valneno.UserInterface
         private void btnRelatePatient_Click(object sender, EventArgs e)
         {
             // Linking needs the meter ID, because the patient association is keyed by McuID.
-            if (this._runtimer.ConnectStatus == JALMELIO.Business.Commons.eConnectStatus.Connected && !string.IsNullOrEmpty(this._runtimer.McuID))
+            if (this._runtimer.ConnectStatus == JALMELIO.Business.Commons.eConnectStatus.Connect && !string.IsNullOrEmpty(this._runtimer.McuID))
             {
                 string mId = this._runtimer.McuID;
                 string pId = this._devicePatientManager.FuncGetPatientId(this._runtimer.McuID);
@@ -444,7 +444,7 @@ namespace Valneno.UserInterface
             {
                 // Unlike the clock handlers, this checks only the connection status and not
                 // pipeID.
-                if (this._runtimer.ConnectStatus != eConnectStatus.Connected)
+                if (this._runtimer.ConnectStatus != eConnectStatus.Connect)
                 {
                     ValnenoMessageBox.ShowInfo(SUserInterface.NotConnectedMeter);
                     return;
@@ -461,7 +461,7 @@ namespace Valneno.UserInterface
         {
             try
             {
-                if (this._runtimer.ConnectStatus != eConnectStatus.Connected)
+                if (this._runtimer.ConnectStatus != eConnectStatus.Connect)
                 {
                     ValnenoMessageBox.ShowInfo(SUserInterface.NotConnectedMeter);
                     return;
@@ -552,7 +552,7 @@ namespace Valneno.UserInterface
         {
             try
             {
-                if (this._runtimer.ConnectStatus != eConnectStatus.Connected)
+                if (this._runtimer.ConnectStatus != eConnectStatus.Connect)
                 {
                     ValnenoMessageBox.ShowInfo(SUserInterface.NotConnectedMeter);
                     return;

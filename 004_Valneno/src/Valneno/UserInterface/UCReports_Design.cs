@@ -2472,7 +2472,7 @@ namespace Valneno.UserInterface
                 Runtimer runtimer = Runtimer.GetInstance();
                 // Fetching history needs a connected meter. Otherwise an info message is shown and
                 // nothing is requested.
-                if (runtimer.ConnectStatus != eConnectStatus.Connected)
+                if (runtimer.ConnectStatus != eConnectStatus.Connect)
                 {
                     ValnenoMessageBox.ShowInfo(SUserInterface.NotConnectedMeter);
                     return;

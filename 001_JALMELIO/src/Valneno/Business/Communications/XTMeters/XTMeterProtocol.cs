@@ -1,6 +1,4 @@
 using Valneno.Communication.Protocols;
-using Valneno.Communication.Protocols.Mindray;
-using Valneno.Communication.Protocols.MultiLink;
 
 namespace Valneno.Business.Communications.XTMeters
 {

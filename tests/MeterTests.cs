@@ -1,0 +1,90 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using JALMELIO.Business.Communications;
+using Valneno.Business.Communications;
+using Xunit;
+
+namespace JALMELIO.Tests
+{
+    /// <summary>
+    /// Starts the meter stand-in (stubs/xtmeter/start.sh, found beside the pty shim that tests/run.sh
+    /// preloads) on a port name of its own, with two readings, and stops it at the end.
+    /// </summary>
+    public class MeterFixture : IDisposable
+    {
+        public readonly string Port = "/dev/ttyUSBxt" + Process.GetCurrentProcess().Id;
+        public readonly string Serial = "XT" + Guid.NewGuid().ToString("N").Substring(0, 10);
+        public readonly string Instrument;
+        readonly Process _standIn;
+
+        public MeterFixture()
+        {
+            Instrument = "XTInst" + Port;
+            string stubs = Path.GetDirectoryName(Path.GetDirectoryName(Environment.GetEnvironmentVariable("LD_PRELOAD")));
+            string csv = Path.GetTempFileName();
+            File.WriteAllText(csv, "# time,mg/dL\n2024-05-01 07:30,112\n2024-05-01 12:10:05,145\n");
+            _standIn = Process.Start(new ProcessStartInfo("bash", string.Join(" ", Path.Combine(stubs, "xtmeter", "start.sh"), Port, csv, Serial, "mmol/L")) { UseShellExecute = false });
+            for (int i = 0; i < 100 && !File.Exists(Port); i++)
+            {
+                Thread.Sleep(200);
+            }
+            PortUtil.FuncAddPipes(Port);
+        }
+
+        public void Dispose()
+        {
+            _standIn.Kill();
+            _standIn.WaitForExit();
+        }
+    }
+
+    /// <summary>J6 and J7, the meter's side: the serial protocol against the meter stand-in.</summary>
+    public class MeterTests : IClassFixture<MeterFixture>
+    {
+        readonly MeterFixture _meter;
+        readonly CommandSyncDealer _dealer = new CommandSyncDealer();
+
+        public MeterTests(MeterFixture meter)
+        {
+            _meter = meter;
+        }
+
+        [Fact]
+        public void TheClockWrittenIsReadBack()
+        {
+            X44TimeInfo set = new X44TimeInfo { RWyear = new byte[] { 30, 1, 2, 3, 4, 5 } };
+            Assert.True(_dealer.Cmd_SYNC_W_X44TimeInfo(_meter.Instrument, set));
+            X44TimeInfo read = _dealer.Cmd_SYNC_R_X44TimeInfo(_meter.Instrument);
+            Assert.True(read.received);
+            DateTime clock = new DateTime(2000 + read.RWyear[0], read.RWyear[1], read.RWyear[2], read.RWyear[3], read.RWyear[4], read.RWyear[5]);
+            Assert.InRange((clock - new DateTime(2030, 1, 2, 3, 4, 5)).TotalSeconds, 0, 5);
+        }
+
+        [Fact]
+        public void OptionsWrittenAreReadBack()
+        {
+            Assert.True(_dealer.Cmd_SYNC_W_X99OperateModel(_meter.Instrument, new X99OperateModel { RWmodel = new TypeX99OperateModel().ReParse(TypeX99OperateModel.name[1]) }));
+            Assert.True(_dealer.Cmd_SYNC_W_XB1DateModel(_meter.Instrument, new XB1DateModel { RWmodel = 0x22 }));
+            Assert.True(_dealer.Cmd_SYNC_W_XB2HypoModel(_meter.Instrument, new XB2HypoModel { RWmodel = 0x22 }));
+            Assert.True(_dealer.Cmd_SYNC_W_XB4AClock(_meter.Instrument, new XB4AClock { RWenable1 = 0x22, RWhour1 = 7, RWminute1 = 45, RWenable2 = 0x11, RWenable3 = 0x11, RWenable4 = 0x11, RWenable5 = 0x22, RWhour5 = 23, RWminute5 = 59 }));
+
+            Assert.Equal(0x22, _dealer.Cmd_SYNC_R_X99OperateModel(_meter.Instrument).RWmodel);
+            Assert.Equal(0x22, _dealer.Cmd_SYNC_R_XB1DateModel(_meter.Instrument).RWmodel);
+            Assert.Equal(TypeXB2HypoModel.name[1], new TypeXB2HypoModel().Parse(_dealer.Cmd_SYNC_R_XB2HypoModel(_meter.Instrument).RWmodel));
+            XB4AClock alarms = _dealer.Cmd_SYNC_R_XB4AClock(_meter.Instrument);
+            Assert.True(alarms.received);
+            Assert.Equal(new byte[] { 0x22, 7, 45, 0x22, 23, 59 }, new byte[] { alarms.RWenable1, alarms.RWhour1, alarms.RWminute1, alarms.RWenable5, alarms.RWhour5, alarms.RWminute5 });
+        }
+
+        [Fact]
+        public void TheMeterRefusesAWriteOutsideItsValues()
+        {
+            Assert.False(_dealer.Cmd_SYNC_W_X44TimeInfo(_meter.Instrument, new X44TimeInfo { RWyear = new byte[] { 24, 13, 1, 0, 0, 0 } }));
+            Assert.False(_dealer.Cmd_SYNC_W_XB4AClock(_meter.Instrument, new XB4AClock { RWenable1 = 0x22, RWhour1 = 24, RWenable2 = 0x11, RWenable3 = 0x11, RWenable4 = 0x11, RWenable5 = 0x11 }));
+            Assert.False(_dealer.Cmd_SYNC_W_XAAConcUnit(_meter.Instrument, new XAAConcUnit { RWunit = 0x01 }));
+            Assert.Equal(0x00, _dealer.Cmd_SYNC_R_XAAConcUnit(_meter.Instrument).RWunit);
+        }
+    }
+}
