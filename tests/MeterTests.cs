@@ -1,8 +1,13 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Data.SQLite;
 using System.Threading;
+using JALMELIO.Business;
+using JALMELIO.Business.Commons;
 using JALMELIO.Business.Communications;
+using JALMELIO.Business.Patients;
+using JALMELIO.Business.Runtimes;
 using Valneno.Business.Communications;
 using Xunit;
 
@@ -85,6 +90,55 @@ namespace JALMELIO.Tests
             Assert.False(_dealer.Cmd_SYNC_W_XB4AClock(_meter.Instrument, new XB4AClock { RWenable1 = 0x22, RWhour1 = 24, RWenable2 = 0x11, RWenable3 = 0x11, RWenable4 = 0x11, RWenable5 = 0x11 }));
             Assert.False(_dealer.Cmd_SYNC_W_XAAConcUnit(_meter.Instrument, new XAAConcUnit { RWunit = 0x01 }));
             Assert.Equal(0x00, _dealer.Cmd_SYNC_R_XAAConcUnit(_meter.Instrument).RWunit);
+        }
+
+        [Fact]
+        public void TheRuntimerFindsTheMeterAndMergesItsHistoryOnce()
+        {
+            Runtimer runtimer = Runtimer.GetInstance();
+            runtimer.AutoPipe = false;
+            runtimer.ManualPipeCOM = _meter.Port;
+            bool? forced = null;
+            runtimer.DeviceConnectEvent += enable => forced = enable;
+            runtimer.FuncCheckConnectEntrance();
+            for (int i = 0; i < 100 && forced == null; i++)
+            {
+                Thread.Sleep(200);
+            }
+            Assert.False(forced);
+            Assert.Equal(eConnectStatus.Connect, runtimer.ConnectStatus);
+            Assert.Equal(_meter.Port, runtimer.pipeID);
+            Assert.Equal(_meter.Serial, runtimer.McuID);
+            Assert.Equal("mmol/L", runtimer.Unit);
+
+            PatientManager.GetInstance().FuncLoadDB();
+            DevicePatientManager.GetInstance().FuncLoadDB();
+            Patient patient = new Patient("M" + _meter.Serial, "Meter", "Test", eSex.Woman, new DateTime(1980, 1, 1), eDiabetesType.Type1, new DateTime(2020, 1, 1));
+            PatientManager.GetInstance().FuncNewPatient(patient);
+            DevicePatientManager.GetInstance().FuncSetPatientId(runtimer.McuID, patient.Id);
+            for (int download = 0; download < 2; download++)
+            {
+                // As the main window does: the history under the connect lock, merged when no frame came for a while.
+                lock (runtimer.ConnectSync)
+                {
+                    runtimer.FuncGetResult();
+                    do
+                    {
+                        Thread.Sleep(300);
+                    } while ((DateTime.Now - runtimer.LastRecv).TotalSeconds < 1);
+                    runtimer.FuncRefreshPatientResult();
+                }
+            }
+            using (SQLiteCommand command = new SQLiteCommand("SELECT measureDT, bloodSugar FROM \"PatientResult" + patient.Id + "\" ORDER BY bloodSugar;", DataBaseConfig.GetInstance().Conn))
+            using (SQLiteDataReader reader = command.ExecuteReader())
+            {
+                Assert.True(reader.Read());
+                Assert.Equal(new DateTime(2024, 5, 1, 7, 30, 0), DateTime.Parse((string)reader["measureDT"]));
+                Assert.Equal(112.0, Convert.ToDouble(reader["bloodSugar"]));
+                Assert.True(reader.Read());
+                Assert.Equal(145.0, Convert.ToDouble(reader["bloodSugar"]));
+                Assert.False(reader.Read());
+            }
         }
     }
 }
