@@ -37,11 +37,6 @@ namespace Valneno.Communication.Manager
             properties.Add(property);
         }
 
-        public bool IsOpen
-        {
-            get { return _bus != null; }
-        }
-
         /// <summary>
         /// Builds the bus, the protocol's ports and the receiver from the configuration and opens the bus.
         /// </summary>
