@@ -1532,7 +1532,7 @@ namespace Valneno.UserInterface
                 {
                     // SetLayout needs a Graphics to measure the panes. Three columns lay the eight
                     // pies out in three rows.
-                    masterPane.SetLayout(g, PaneLayout.ThreeColumns );
+                    masterPane.SetLayout(g, 3, 3);
                     _graphicPie.AxisChange();
                     _graphicPie.Invalidate();
                 }
