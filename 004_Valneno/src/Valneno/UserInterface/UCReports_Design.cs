@@ -1532,7 +1532,7 @@ namespace Valneno.UserInterface
                 {
                     // SetLayout needs a Graphics to measure the panes. Three columns lay the eight
                     // pies out in three rows.
-                    masterPane.SetLayout(g, PaneLayout.ThreeColumns );
+                    masterPane.SetLayout(g, 3, 3);
                     _graphicPie.AxisChange();
                     _graphicPie.Invalidate();
                 }
@@ -2473,7 +2473,7 @@ namespace Valneno.UserInterface
                 Runtimer runtimer = Runtimer.GetInstance();
                 // Fetching history needs a connected meter. Otherwise an info message is shown and
                 // nothing is requested.
-                if (runtimer.ConnectStatus != eConnectStatus.Connected)
+                if (runtimer.ConnectStatus != eConnectStatus.Connect)
                 {
                     ValnenoMessageBox.ShowInfo(SUserInterface.NotConnectedMeter);
                     return;
