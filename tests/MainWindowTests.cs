@@ -234,7 +234,12 @@ namespace JALMELIO.Tests
                 Panel center = Window.Ctl<Panel>(main, "pnlMainCenter");
                 Assert.Empty(Window.Answer(main, "btnPatient_Click"));
                 Assert.Equal(patient.Id, Window.Ctl<TextBox>(center.Controls[0], "txtPatientId").Text);
+                // A patient added on the patients tab has its readings loaded when the reports tab opens.
+                Patient added = new Patient("W-" + Guid.NewGuid().ToString("N"), "Bo", "Ng", eSex.Man, new DateTime(1980, 1, 1), eDiabetesType.Type1, new DateTime(2015, 1, 1));
+                PatientManager.GetInstance().FuncNewPatient(added);
+                main.FuncAddPatient(added);
                 Assert.Empty(Window.Answer(main, "btnReport_Click"));
+                Assert.NotNull(added.PatientResultManager);
                 Assert.IsType<UCReports>(center.Controls[0]);
                 Assert.Empty(Window.Answer(main, "btnDevice_Click"));
                 Assert.IsType<UCDevice>(center.Controls[0]);

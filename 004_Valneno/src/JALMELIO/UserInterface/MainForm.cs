@@ -205,6 +205,13 @@ namespace JALMELIO.UserInterface
             pnlMainCenter.Controls.Clear();
             UserControl newUC = _dicUCs[UCReports];
             newUC.Dock = DockStyle.Fill;
+            // The patient may have been chosen or added on another tab: its results are loaded
+            // and recalculated as on a patient change here.
+            if (PatientManager.GetInstance().CurPatient != null)
+            {
+                PatientManager.GetInstance().CurPatient.FuncQueryResult();
+                PatientManager.GetInstance().CurPatient.FuncCalcute();
+            }
             //重置各项数据显示
             (newUC as Valneno.UserInterface.UCReports).tbCResults_SelectedIndexChanged(null, null);
             pnlMainCenter.Controls.Add(newUC);
