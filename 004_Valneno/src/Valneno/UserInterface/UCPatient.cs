@@ -155,10 +155,10 @@ namespace Valneno.UserInterface
                     nudHypoLowLimit.Value = (decimal)_unitManager.FuncGetShowValue(patientManager.CurPatient.PatientCustomCondition.HypoglycemiaLow, curUnit);
                     nudHyperHighLimit.Value = (decimal)_unitManager.FuncGetShowValue(patientManager.CurPatient.PatientCustomCondition.HyperglycemiaHigh, curUnit);
 
-                    lblAftMealUnit.Text = _unitManager.ShowUnit;
-                    lblBefMealUnit.Text = _unitManager.ShowUnit;
-                    lblHyperHighLimitUnit.Text = _unitManager.ShowUnit;
-                    lblHypoLowLimitUnit.Text = _unitManager.ShowUnit;
+                    lblAftMealUnit.Text = curUnit;
+                    lblBefMealUnit.Text = curUnit;
+                    lblHyperHighLimitUnit.Text = curUnit;
+                    lblHypoLowLimitUnit.Text = curUnit;
 
                     dtpBefBreakfast.Value = patientManager.CurPatient.PatientCustomCondition.BefBreakfast;
                     dtpAftBreakfast.Value = patientManager.CurPatient.PatientCustomCondition.AftBreakfast;
@@ -311,12 +311,12 @@ namespace Valneno.UserInterface
                 if (patientManager.CurPatient != null)
                 {
                     // The entered values are converted from this unit back into the stored unit.
-                    // In automatic mode, the unit is taken from the current patient.
+                    // In automatic mode, the unit is the meter's, as when the values were shown.
                     string unit = _unitManager.ShowUnit;
 
                     if (_unitManager.AutoUnit)
                     {
-                        unit = patientManager.CurPatient.ShowUnit;
+                        unit = JALMELIO.Business.Runtimes.Runtimer.GetInstance().Unit;
                     }
 
                     // NumericUpDown holds a decimal, and the conversion takes a float, so the
