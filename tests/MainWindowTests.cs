@@ -269,28 +269,10 @@ namespace JALMELIO.Tests
     /// The meter stand-in for the meter tab, on a port name of its own: the port of MeterFixture
     /// may still be held by the pipe of that fixture's stand-in.
     /// </summary>
-    public class DeviceTabMeter : IDisposable
+    public class DeviceTabMeter : MeterFixture
     {
-        public readonly string Port = "/dev/ttyUSBui" + Process.GetCurrentProcess().Id;
-        public readonly string Serial = "XT" + Guid.NewGuid().ToString("N").Substring(0, 10);
-        readonly Process _standIn;
-
-        public DeviceTabMeter()
+        public DeviceTabMeter() : base("ui", "mg/dL", "2024-05-01 07:30,112\n")
         {
-            string stubs = Path.GetDirectoryName(Path.GetDirectoryName(Environment.GetEnvironmentVariable("LD_PRELOAD")));
-            string csv = Path.GetTempFileName();
-            File.WriteAllText(csv, "# time,mg/dL\n2024-05-01 07:30,112\n");
-            _standIn = Process.Start(new ProcessStartInfo("bash", string.Join(" ", Path.Combine(stubs, "xtmeter", "start.sh"), Port, csv, Serial, "mg/dL")) { UseShellExecute = false });
-            for (int i = 0; i < 100 && !File.Exists(Port); i++)
-            {
-                Thread.Sleep(200);
-            }
-        }
-
-        public void Dispose()
-        {
-            _standIn.Kill();
-            _standIn.WaitForExit();
         }
     }
 
@@ -335,7 +317,7 @@ namespace JALMELIO.Tests
                     Assert.InRange((clock.Value - new DateTime(2030, 1, 2, 3, 4, 5)).TotalSeconds, 0, 5);
 
                     Assert.Empty(Window.Answer(uc, "btnMeterInfoRead_Click"));
-                    byte ketone = _dealer.Cmd_SYNC_R_XB3KETONEModel("XTInst" + _meter.Port).RWmodel;
+                    byte ketone = _dealer.Cmd_SYNC_R_XB3KETONEModel(_meter.Instrument).RWmodel;
                     Window.Ctl<ComboBox>(uc, "cmbX99OperateModel").SelectedItem = new TypeX99OperateModel().Parse(0x22);
                     Window.Ctl<ComboBox>(uc, "cmbXB2HypoModel").SelectedIndex = -1;
                     ComboBox cmbKetone = Window.Ctl<ComboBox>(uc, "cmbXB3KETONEModel");
@@ -343,8 +325,8 @@ namespace JALMELIO.Tests
                     List<string> shown = Window.Answer(uc, "btnMeterInfoSet_Click");
                     Assert.Equal(Window.S("PleaseSelectTheHypoMode"), shown.First());
                     Assert.Equal(Window.S("SetSucceeded"), shown.Last());
-                    Assert.Equal(0x22, _dealer.Cmd_SYNC_R_X99OperateModel("XTInst" + _meter.Port).RWmodel);
-                    Assert.Equal(ketone, _dealer.Cmd_SYNC_R_XB3KETONEModel("XTInst" + _meter.Port).RWmodel);
+                    Assert.Equal(0x22, _dealer.Cmd_SYNC_R_X99OperateModel(_meter.Instrument).RWmodel);
+                    Assert.Equal(ketone, _dealer.Cmd_SYNC_R_XB3KETONEModel(_meter.Instrument).RWmodel);
                 }
                 finally
                 {

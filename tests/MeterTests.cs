@@ -19,23 +19,28 @@ namespace JALMELIO.Tests
     /// </summary>
     public class MeterFixture : IDisposable
     {
-        public readonly string Port = "/dev/ttyUSBxt" + Process.GetCurrentProcess().Id;
+        public readonly string Port;
         public readonly string Serial = "XT" + Guid.NewGuid().ToString("N").Substring(0, 10);
         public readonly string Instrument;
         readonly Process _standIn;
 
-        public MeterFixture()
+        public MeterFixture() : this("xt", "mmol/L", "2024-05-01 07:30,112\n2024-05-01 12:10:05,145\n")
         {
+            PortUtil.FuncAddPipes(Port);
+        }
+
+        protected MeterFixture(string portName, string unit, string readings)
+        {
+            Port = "/dev/ttyUSB" + portName + Process.GetCurrentProcess().Id;
             Instrument = "XTInst" + Port;
             string stubs = Path.GetDirectoryName(Path.GetDirectoryName(Environment.GetEnvironmentVariable("LD_PRELOAD")));
             string csv = Path.GetTempFileName();
-            File.WriteAllText(csv, "# time,mg/dL\n2024-05-01 07:30,112\n2024-05-01 12:10:05,145\n");
-            _standIn = Process.Start(new ProcessStartInfo("bash", string.Join(" ", Path.Combine(stubs, "xtmeter", "start.sh"), Port, csv, Serial, "mmol/L")) { UseShellExecute = false });
+            File.WriteAllText(csv, "# time,mg/dL\n" + readings);
+            _standIn = Process.Start(new ProcessStartInfo("bash", string.Join(" ", Path.Combine(stubs, "xtmeter", "start.sh"), Port, csv, Serial, unit)) { UseShellExecute = false });
             for (int i = 0; i < 100 && !File.Exists(Port); i++)
             {
                 Thread.Sleep(200);
             }
-            PortUtil.FuncAddPipes(Port);
         }
 
         public void Dispose()
