@@ -10,7 +10,8 @@ bash stubs/xtmeter/start.sh --build || exit 1
 # Application.StartupPath (settings, database, templates) is that temporary app folder.
 run=$(mktemp -d)
 cp -r app/. "$run"/
-cp ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit* "$run"/
+pkgs=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
+cp "$pkgs"/xunit.runner.console/2.9.3/tools/net48/xunit* "$run"/
 export MONO_IOMAP=all LD_PRELOAD="$PWD/stubs/bin/libptyshim.so"
 (cd "$run" && xvfb-run -a mono xunit.console.exe JALMELIO.Tests.dll -noshadow -xml TestResults.xml "$@")
 rc=$?
