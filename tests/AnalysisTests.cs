@@ -186,8 +186,15 @@ namespace JALMELIO.Tests
             patient.PatientCustomCondition.Saturday = true;
             patient.PatientCustomCondition.nightHour = 21;
             patient.Comment = "note";
+            // Stored under one language, read back under another.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pl-PL");
             manager.FuncNewPatient(patient);
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             Assert.Throws<Exception>(() => manager.FuncNewPatient(patient));
+            string meter = "M-" + id;
+            DevicePatientManager.GetInstance().FuncLoadDB();
+            DevicePatientManager.GetInstance().FuncSetPatientId(meter, id);
 
             manager.DicPatient.Remove(id);
             manager.FuncLoadDB();
@@ -200,6 +207,7 @@ namespace JALMELIO.Tests
             manager.FuncRemovePatient(id);
             manager.FuncLoadDB();
             Assert.Null(manager.FuncGetPatient(id));
+            Assert.Equal(string.Empty, DevicePatientManager.GetInstance().FuncGetPatientId(meter));
         }
 
         [Fact]

@@ -3,8 +3,8 @@
 // socat; it follows the frame layout written at the top of
 // 001_JALMELIO/src/Valneno/Communication/Converter/BracketDataConverter.cs (it shares no code with
 // the program). Its state: a running clock that X44 sets, the options that X88, X99, XBB and
-// XB1..XB4 set, the serial number and unit given at its start, and the readings read at its start
-// from a CSV file ("yyyy-MM-dd HH:mm[:ss],mg/dL" a line; empty lines and lines starting with '#'
+// XB1..XB4 set, the temperature and voltages that X33 sets, the serial number and unit given at
+// its start, and the readings read at its start from a CSV file ("yyyy-MM-dd HH:mm[:ss],mg/dL" a line; empty lines and lines starting with '#'
 // are skipped), which X55 clears.
 // Usage: mono xtmeter.exe READINGS.csv [SERIAL] [UNIT: mg/dL or mmol/L]
 using System;
@@ -34,6 +34,7 @@ namespace XTMeterStandIn
         DateTime customFrom = DateTime.MinValue;
         byte hypo, operateModel, buttonModel, dateModel, hypoModel, ketoneModel;
         byte[] alarms = new byte[15];
+        byte[] sensors = { 0x00, 0xFA, 0x04, 0xB0, 0x0B, 0xB8 }; // 25.0 °C, 1200 mV, 3000 mV until X33 sets them
 
         public Meter(Stream output, string serial, byte unit, List<Reading> readings)
         {
@@ -127,7 +128,7 @@ namespace XTMeterStandIn
                 {
                     case 0x11: Send(code, Read, readings.Count == 0 ? new byte[0] : Record(readings[readings.Count - 1])); return;
                     case 0x22: SendReadings(code, readings); return;
-                    case 0x33: Send(code, Read, new byte[] { 0x00, 0xFA, 0x04, 0xB0, 0x0B, 0xB8 }); return; // 25.0 °C, 1200 mV, 3000 mV
+                    case 0x33: Send(code, Read, (byte[])sensors.Clone()); return;
                     case 0x44: Send(code, Read, Time6(Now)); return;
                     case 0x55: Send(code, Read, new byte[] { (byte)(readings.Count == 0 ? 0 : 1) }); return;
                     case 0x66: Send(code, Read, Encoding.ASCII.GetBytes(version)); return;
@@ -152,6 +153,9 @@ namespace XTMeterStandIn
             {
                 case 0x44:
                     if (ok = TryTime6(d, out t)) clockOffset = t - DateTime.Now;
+                    break;
+                case 0x33:
+                    if (ok = d.Length == 6) sensors = d;
                     break;
                 case 0x55:
                     if (ok = d.Length == 1 && d[0] == 0x00) readings.Clear();
@@ -192,7 +196,7 @@ namespace XTMeterStandIn
                     if (ok) alarms = d;
                     break;
             }
-            // X11, X22, X33, X66, X77, X78 and XAA are only reported: their writes are refused.
+            // X11, X22, X66, X77, X78 and XAA are only reported: their writes are refused.
             Send(code, Write, new byte[] { ok ? Done : Refused });
         }
     }

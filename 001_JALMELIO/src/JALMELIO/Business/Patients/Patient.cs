@@ -328,8 +328,8 @@ namespace JALMELIO.Business.Patients
             // follow the numbering in the SQL. Id is at index 38 and ShowUnit at 39, which is why
             // showUnit binds @p39 even though it sits earlier in the statement. Inserting a value
             // in the middle shifts every later parameter.
-            object[] values = new object[] { this.LastName, this.FirstName, this.Sex.ToString(), this.Birthday.ToString(), this.DiabetesType.ToString(),
-                this.DiabetesConfirmDt.ToString(), this.Pharmacy, this.Postil, this.FirstDoctorIndex, this.LastDoctorIndex, this.Comment,
+            object[] values = new object[] { this.LastName, this.FirstName, this.Sex.ToString(), this.Birthday, this.DiabetesType.ToString(),
+                this.DiabetesConfirmDt, this.Pharmacy, this.Postil, this.FirstDoctorIndex, this.LastDoctorIndex, this.Comment,
                 this.PatientCustomCondition.BefMealLow, this.PatientCustomCondition.BefMealHigh, this.PatientCustomCondition.AftMealLow, this.PatientCustomCondition.AftMealHigh,
                 this.PatientCustomCondition.HypoglycemiaLow, this.PatientCustomCondition.HyperglycemiaHigh, this.PatientCustomCondition.Monday == true ? 1 : 0,
                 this.PatientCustomCondition.Tuesday == true ? 1 : 0, this.PatientCustomCondition.Wednesday == true ? 1 : 0,

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Globalization;
 using JALMELIO.Business.Commons;
+using JALMELIO.Business.Runtimes;
 using Valneno.Util.Interfaces.Initialize;
 
 namespace JALMELIO.Business.Patients
@@ -158,7 +159,7 @@ namespace JALMELIO.Business.Patients
         }
 
         /// <summary>
-        /// 删除病人: removes the patient, its row and its results table.
+        /// 删除病人: removes the patient, its row, its results table and its meters' links.
         /// </summary>
         public void FuncRemovePatient(string id)
         {
@@ -174,6 +175,11 @@ namespace JALMELIO.Business.Patients
                 {
                     command.Parameters.AddWithValue("@id", id);
                     command.ExecuteNonQuery();
+                }
+                // Its meters belong to no patient any more, so they are offered a new profile.
+                foreach (string deviceId in DevicePatientManager.GetInstance().FuncGetDeviceIds(id))
+                {
+                    DevicePatientManager.GetInstance().FuncSetPatientId(deviceId, string.Empty);
                 }
                 sql = "DROP TABLE IF EXISTS \"PatientResult" + id.Replace("\"", "\"\"") + "\";";
                 using (SQLiteCommand command = new SQLiteCommand(sql, DataBaseConfig.GetInstance().Conn))

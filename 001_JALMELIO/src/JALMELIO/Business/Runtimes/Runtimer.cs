@@ -58,7 +58,7 @@ namespace JALMELIO.Business.Runtimes
         /// </summary>
         public string Unit
         {
-            get { return _unit; }
+            get { return _unit ?? JALMELIO.Business.Utils.UnitManager.GetInstance().ShowUnit; }
         }
 
         public eConnectStatus ConnectStatus
@@ -114,7 +114,6 @@ namespace JALMELIO.Business.Runtimes
             _autoPipe = bool.Parse(VarConfig.GetValue("autoPipe"));
             _manualPipeCOM = VarConfig.GetValue("manualPipe");
             _autoGetResult = bool.Parse(VarConfig.GetValue("autoGetResult"));
-            _unit = JALMELIO.Business.Utils.UnitManager.GetInstance().ShowUnit;
         }
 
         public static Runtimer GetInstance()
@@ -301,7 +300,9 @@ namespace JALMELIO.Business.Runtimes
             BoolInfoHandler handler = DeviceConnectEvent;
             if (handler != null)
             {
-                handler(true);
+                // Raised off the calling (window) thread: the handler holds ConnectSync while it
+                // waits for the window thread.
+                ThreadPool.QueueUserWorkItem(delegate { handler(true); });
             }
         }
 

@@ -43,7 +43,7 @@
  *   XB4AClock          enable1 hour1 minute1 ... enable5 hour5 minute5 (1 each): an alarm 0x11
  *                      off or 0x22 on, hour 0..23, minute 0..59
  *
- * The meter refuses (0x99) a write of what it only reports (X11, X22, X33, X66, X77, X78, XAA),
+ * The meter refuses (0x99) a write of what it only reports (X11, X22, X66, X77, X78, XAA),
  * a write of the wrong length, and a value outside those above (a date-time that does not exist).
  */
 using System;
