@@ -47,6 +47,7 @@ namespace JALMELIO.Tests
         {
             _standIn.Kill();
             _standIn.WaitForExit();
+            File.Delete(Port); // socat, killed, leaves its link behind
         }
     }
 
