@@ -414,6 +414,12 @@ namespace JALMELIO.UserInterface
                     {
                         (curUC as Valneno.UserInterface.UCDevice).FuncRefreshDeviceInfo();
                     }
+
+                    // The readings just merged are shown.
+                    if (curUC is Valneno.UserInterface.UCReports)
+                    {
+                        (curUC as Valneno.UserInterface.UCReports).tbCResults_SelectedIndexChanged(null, null);
+                    }
                 }
             }
             catch (Exception e)
