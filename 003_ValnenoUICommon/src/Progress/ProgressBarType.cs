@@ -7,6 +7,7 @@ namespace Valneno.UI.Common.Progress
 	{
 		Standard,
 		Blocks,
-		StandardMarquee
+		StandardMarquee,
+		BlocksMarquee
 	}
 }

@@ -245,7 +245,7 @@ namespace Valneno.UserInterface
                         // constructor, so SelectedItem holds a list entry here.
                         patientManager.CurPatient.Sex = new ComboxSex().ReParse(cmbPatientSex.SelectedItem.ToString());
                         patientManager.CurPatient.Birthday = dtpPatientBrithday.Value;
-
+                        patientManager.CurPatient.DiabetesType = new ComboxDiabetesType().ReParse(cmbDiabetesType.SelectedItem.ToString());
                         patientManager.CurPatient.DiabetesConfirmDt = dtpDiabetesConfirmDt.Value;
                         patientManager.CurPatient.Comment = txtPatientComment.Text;
 

@@ -1160,8 +1160,12 @@ namespace Valneno.UserInterface
 
                 LogbookResult logbookResult = patient.PatientResultManager.LogbookResult;
                 // Rows are rebuilt from scratch on every refresh, which also drops the grid's
-                // current cell selection.
+                // current cell selection and the selected reading.
                 _dgvLogBook.Rows.Clear();
+                this.pnlLogBookInfo.Tag = null;
+                this.lblResultTime.Text = String.Empty;
+                this.txtLogBookInfo.Clear();
+                this.chkEnableInCalc.Checked = false;
                 for (int i = 0; i < logbookResult.lstLogbookLine.Count; i++)
                 {
                     LogbookLine logLine = logbookResult.lstLogbookLine[i];
@@ -1997,7 +2001,7 @@ namespace Valneno.UserInterface
                 }
             }
 
-            PointPairList pList, pListo2, plist2, plist21, plistHypo, plistHyper, plistBlackBefMeal, plistBlackAftMeal;
+            PointPairList pList, pListo2, plist2, plist21, plistHypo, plistHyper, plistBlackBefMeal, plistBlackAftMeal, plistBlackNight;
             pList = new PointPairList();
             pListo2 = new PointPairList();
             plist2 = new PointPairList();
@@ -2006,6 +2010,7 @@ namespace Valneno.UserInterface
             plistHyper = new PointPairList();
             plistBlackBefMeal = new PointPairList();
             plistBlackAftMeal = new PointPairList();
+            plistBlackNight = new PointPairList();
 
             double x;
             float y;
@@ -2024,6 +2029,13 @@ namespace Valneno.UserInterface
                 x = XDate.DateTimeToXLDate(dt);
                 y = aveResult.DicAftMealAve[dt];
                 plistBlackAftMeal.Add(x, unitManager.FuncGetShowValue(y, unit));
+            }
+
+            foreach (DateTime dt in aveResult.DicNightAve.Keys)
+            {
+                x = XDate.DateTimeToXLDate(dt);
+                y = aveResult.DicNightAve[dt];
+                plistBlackNight.Add(x, unitManager.FuncGetShowValue(y, unit));
             }
 
             // With no average dates the x scale keeps its previous limits and no bands are drawn.
@@ -2053,6 +2065,7 @@ namespace Valneno.UserInterface
 
             LineItem myCurveBlackBefMeal = pane.AddCurve("5", plistBlackBefMeal, Color.Red, SymbolType.Circle);
             LineItem myCurveBlackAftMeal = pane.AddCurve("6", plistBlackAftMeal, Color.Orchid, SymbolType.Circle);
+            LineItem myCurveBlackNight = pane.AddCurve("7", plistBlackNight, Color.Blue, SymbolType.Circle);
             LineItem myCurveRed = pane.AddCurve("hypo", plistHypo, Color.Orange, SymbolType.None);
             LineItem myCurveRed2 = pane.AddCurve("hyper", plistHyper, Color.Orange, SymbolType.None);
             LineItem myCurve = pane.AddCurve("1", pList, Color.White, SymbolType.None);
@@ -2069,6 +2082,7 @@ namespace Valneno.UserInterface
             // does not change the x range or the bands.
             myCurveBlackBefMeal.IsVisible = chkMealABBefMeal.Checked;
             myCurveBlackAftMeal.IsVisible = chkMealABAftMeal.Checked;
+            myCurveBlackNight.IsVisible = chkMealABNight.Checked;
 
             _graphicMealABTrend.AxisChange();
             _graphicMealABTrend.Invalidate();

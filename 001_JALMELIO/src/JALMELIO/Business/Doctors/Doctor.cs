@@ -107,6 +107,7 @@ namespace JALMELIO.Business.Doctors
                     try
                     {
                         tempCommandBuff3.ExecuteNonQuery();
+                        LstPatientId.Add(newId);
                     }
                     catch (System.Exception exp)
                     {
