@@ -14,7 +14,7 @@ using Xunit;
 namespace JALMELIO.Tests
 {
     /// <summary>
-    /// The Excel report (job J5's writer) through the Excel stand-in, read back with NPOI.
+    /// The Excel report's writer through the Excel stand-in, read back with NPOI.
     /// </summary>
     public class ExcelReportTests
     {

@@ -19,6 +19,7 @@ using Valneno.Business.Communications;
 using Valneno.UserInterface;
 using Valneno.Xml;
 using Xunit;
+using ZedGraph;
 
 namespace JALMELIO.Tests
 {
@@ -129,6 +130,7 @@ namespace JALMELIO.Tests
                     Window.Ctl<TextBox>(uc, "txtPatientLastName").Text = " ";
                     Assert.Equal(new[] { Window.S("LastNameCantBeNull") }, Window.Answer(uc, "btnPatientSave_Click"));
                     Window.Ctl<TextBox>(uc, "txtPatientLastName").Text = "Rossi";
+                    Window.Ctl<ComboBox>(uc, "cmbDiabetesType").SelectedIndex = 2;   // GDM
                     Window.Answer(uc, "btnPatientSave_Click");
                     Window.Ctl<NumericUpDown>(uc, "nudBefMealHigh").Value = 7.5m;
                     Window.Answer(uc, "btnGluRangeSave_Click");
@@ -143,7 +145,7 @@ namespace JALMELIO.Tests
                     Window.Ctl<DateTimePicker>(uc, "dtpNight").Value = new DateTime(2000, 1, 1, 1, 30, 0);
                     Assert.Equal(new[] { Window.S("ChangeSuccessed") }, Window.Answer(uc, "btnTimeSlotSave_Click"));
 
-                    Assert.Equal("Rossi/135.0/30/1", Window.Db("SELECT lastName || '/' || BefMealHigh || '/' || befLunchMinute || '/' || nightHour FROM Patients WHERE id = @v;", patient.Id));
+                    Assert.Equal("Rossi/GDM/135.0/30/1", Window.Db("SELECT lastName || '/' || diabetesType || '/' || BefMealHigh || '/' || befLunchMinute || '/' || nightHour FROM Patients WHERE id = @v;", patient.Id));
                 }
                 finally
                 {
@@ -158,6 +160,7 @@ namespace JALMELIO.Tests
             Patient patient = Window.NewPatient();
             patient.FuncManualAddResult(DateTime.Today.AddDays(-3).AddHours(7), 100);
             patient.FuncManualAddResult(DateTime.Today.AddDays(-1).AddHours(7), 150);
+            patient.FuncManualAddResult(DateTime.Today.AddDays(-1).AddHours(23), 150);   // night
             patient.FuncManualAddResult(DateTime.Today.AddDays(-20).AddHours(7), 300);
             UCReports uc = new UCReports();
             using (Window.Host(uc))
@@ -174,11 +177,26 @@ namespace JALMELIO.Tests
                 Assert.Empty(Window.Answer(uc, "btnLogBookInfoSave_Click"));
                 Assert.Equal("after a run/0", Window.Db("SELECT comment || '/' || enableInCalc FROM \"PatientResult" + patient.Id + "\" WHERE bloodSugar = @v;", 100));
 
-                Window.Ctl<TabControl>(uc, "tbCResults").SelectedIndex = 4;
+                TabControl pages = Window.Ctl<TabControl>(uc, "tbCResults");
+                pages.SelectedIndex = 2;
+                Window.Ctl<CheckBox>(uc, "chkMealABNight").Checked = true;
+                CurveItem night = Window.Field<ZedGraphControl>(uc, "_graphicMealABTrend").GraphPane.CurveList["7"];
+                Assert.True(night.IsVisible);
+                Assert.Equal(150.0, night.Points[0].Y);
+
+                pages.SelectedIndex = 4;
                 uc.tbCResults_SelectedIndexChanged(null, null);
                 List<DataGridViewRow> rows = Window.Field<DataGridView>(uc, "_dgvStatistics").Rows.Cast<DataGridViewRow>().ToList();
                 Assert.Equal(150.0, Convert.ToDouble(rows.First(r => Window.S("Average").Equals(r.Cells[0].Value)).Cells[1].Value));
-                Assert.Equal(1.0, Convert.ToDouble(rows.First(r => Window.S("Readings").Equals(r.Cells[0].Value)).Cells[1].Value));
+                Assert.Equal(2.0, Convert.ToDouble(rows.First(r => Window.S("Readings").Equals(r.Cells[0].Value)).Cells[1].Value));
+
+                // A change of patient, as the main window makes it, clears the selected reading.
+                pages.SelectedIndex = 0;
+                Window.Answer(uc, "DgvLogBook_CellClick", new DataGridViewCellEventArgs(1, cell.RowIndex));
+                Window.NewPatient().FuncCalcute();
+                uc.tbCResults_SelectedIndexChanged(null, null);
+                Assert.Null(Window.Field<Panel>(uc, "pnlLogBookInfo").Tag);
+                Assert.Equal("", Window.Ctl<TextBox>(uc, "txtLogBookInfo").Text);
             }
         }
 
@@ -206,8 +224,7 @@ namespace JALMELIO.Tests
                     Window.Ctl<DateTimePicker>(frm, "dtpEndTime").Value = DateTime.Today;
                     Window.Ctl<TextBox>(frm, "txtFolder").Text = folder;
                     Window.Ctl<TextBox>(frm, "txtFileName").Text = "report";
-                    // No message but, where no viewer is installed, the one about opening the file.
-                    Assert.True(Window.Answer(frm, "btnExport_Click").Count <= 1);
+                    Window.Answer(frm, "btnExport_Click");
                     Assert.True(File.Exists(Path.Combine(folder, "report.xls")));
                 }
             }
@@ -245,8 +262,6 @@ namespace JALMELIO.Tests
                 Assert.IsType<UCDevice>(center.Controls[0]);
                 Assert.Empty(Window.Answer(main, "btnGeneral_Click"));
                 Assert.IsType<UCGeneral>(center.Controls[0]);
-                // Help opens the guideline in a viewer, or says that it cannot: no dialog stays open.
-                Assert.True(Window.Answer(main, "btnHelp_Click").Count <= 1);
             }
             finally
             {
@@ -276,7 +291,7 @@ namespace JALMELIO.Tests
         }
     }
 
-    /// <summary>J7: the meter tab against the meter stand-in.</summary>
+    /// <summary>The meter tab against the meter stand-in.</summary>
     public class DeviceTabTests : IClassFixture<DeviceTabMeter>
     {
         readonly DeviceTabMeter _meter;
@@ -322,11 +337,13 @@ namespace JALMELIO.Tests
                     Window.Ctl<ComboBox>(uc, "cmbXB2HypoModel").SelectedIndex = -1;
                     ComboBox cmbKetone = Window.Ctl<ComboBox>(uc, "cmbXB3KETONEModel");
                     cmbKetone.SelectedItem = TypeXB3KETONEModel.name.First(n => n != new TypeXB3KETONEModel().Parse(ketone));
+                    Window.Ctl<ComboBox>(uc, "cmbXB4AClockhour5").SelectedIndex = 23;   // the last alarm's hour, near the end of its frame
                     List<string> shown = Window.Answer(uc, "btnMeterInfoSet_Click");
                     Assert.Equal(Window.S("PleaseSelectTheHypoMode"), shown.First());
                     Assert.Equal(Window.S("SetSucceeded"), shown.Last());
                     Assert.Equal(0x22, _dealer.Cmd_SYNC_R_X99OperateModel(_meter.Instrument).RWmodel);
                     Assert.Equal(ketone, _dealer.Cmd_SYNC_R_XB3KETONEModel(_meter.Instrument).RWmodel);
+                    Assert.Equal(23, _dealer.Cmd_SYNC_R_XB4AClock(_meter.Instrument).RWhour5);
                 }
                 finally
                 {

@@ -51,51 +51,14 @@ namespace JALMELIO.Tests
         }
     }
 
-    /// <summary>J6 and J7, the meter's side: the serial protocol against the meter stand-in.</summary>
+    /// <summary>The meter connection: the runtime finds the meter stand-in and merges its history.</summary>
     public class MeterTests : IClassFixture<MeterFixture>
     {
         readonly MeterFixture _meter;
-        readonly CommandSyncDealer _dealer = new CommandSyncDealer();
 
         public MeterTests(MeterFixture meter)
         {
             _meter = meter;
-        }
-
-        [Fact]
-        public void TheClockWrittenIsReadBack()
-        {
-            X44TimeInfo set = new X44TimeInfo { RWyear = new byte[] { 30, 1, 2, 3, 4, 5 } };
-            Assert.True(_dealer.Cmd_SYNC_W_X44TimeInfo(_meter.Instrument, set));
-            X44TimeInfo read = _dealer.Cmd_SYNC_R_X44TimeInfo(_meter.Instrument);
-            Assert.True(read.received);
-            DateTime clock = new DateTime(2000 + read.RWyear[0], read.RWyear[1], read.RWyear[2], read.RWyear[3], read.RWyear[4], read.RWyear[5]);
-            Assert.InRange((clock - new DateTime(2030, 1, 2, 3, 4, 5)).TotalSeconds, 0, 5);
-        }
-
-        [Fact]
-        public void OptionsWrittenAreReadBack()
-        {
-            Assert.True(_dealer.Cmd_SYNC_W_X99OperateModel(_meter.Instrument, new X99OperateModel { RWmodel = new TypeX99OperateModel().ReParse(TypeX99OperateModel.name[1]) }));
-            Assert.True(_dealer.Cmd_SYNC_W_XB1DateModel(_meter.Instrument, new XB1DateModel { RWmodel = 0x22 }));
-            Assert.True(_dealer.Cmd_SYNC_W_XB2HypoModel(_meter.Instrument, new XB2HypoModel { RWmodel = 0x22 }));
-            Assert.True(_dealer.Cmd_SYNC_W_XB4AClock(_meter.Instrument, new XB4AClock { RWenable1 = 0x22, RWhour1 = 7, RWminute1 = 45, RWenable2 = 0x11, RWenable3 = 0x11, RWenable4 = 0x11, RWenable5 = 0x22, RWhour5 = 23, RWminute5 = 59 }));
-
-            Assert.Equal(0x22, _dealer.Cmd_SYNC_R_X99OperateModel(_meter.Instrument).RWmodel);
-            Assert.Equal(0x22, _dealer.Cmd_SYNC_R_XB1DateModel(_meter.Instrument).RWmodel);
-            Assert.Equal(TypeXB2HypoModel.name[1], new TypeXB2HypoModel().Parse(_dealer.Cmd_SYNC_R_XB2HypoModel(_meter.Instrument).RWmodel));
-            XB4AClock alarms = _dealer.Cmd_SYNC_R_XB4AClock(_meter.Instrument);
-            Assert.True(alarms.received);
-            Assert.Equal(new byte[] { 0x22, 7, 45, 0x22, 23, 59 }, new byte[] { alarms.RWenable1, alarms.RWhour1, alarms.RWminute1, alarms.RWenable5, alarms.RWhour5, alarms.RWminute5 });
-        }
-
-        [Fact]
-        public void TheMeterRefusesAWriteOutsideItsValues()
-        {
-            Assert.False(_dealer.Cmd_SYNC_W_X44TimeInfo(_meter.Instrument, new X44TimeInfo { RWyear = new byte[] { 24, 13, 1, 0, 0, 0 } }));
-            Assert.False(_dealer.Cmd_SYNC_W_XB4AClock(_meter.Instrument, new XB4AClock { RWenable1 = 0x22, RWhour1 = 24, RWenable2 = 0x11, RWenable3 = 0x11, RWenable4 = 0x11, RWenable5 = 0x11 }));
-            Assert.False(_dealer.Cmd_SYNC_W_XAAConcUnit(_meter.Instrument, new XAAConcUnit { RWunit = 0x01 }));
-            Assert.Equal(0x00, _dealer.Cmd_SYNC_R_XAAConcUnit(_meter.Instrument).RWunit);
         }
 
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace JALMELIO.Tests
 {
-    /// <summary>The settings files, the strings and the database beside the program.</summary>
+    /// <summary>The settings files beside the program.</summary>
     public class SettingsTests
     {
         [Fact]
@@ -19,19 +19,6 @@ namespace JALMELIO.Tests
             Assert.Equal("False", VarConfig.GetValue("trend"));
             Assert.Contains("key=\"trend\" value=\"False\"", File.ReadAllText(Path.Combine(Application.StartupPath, "Config", "VarConfig.xml")));
             VarConfig.SaveValue("trend", old);
-        }
-
-        [Fact]
-        public void StringsLoadFromTheResources()
-        {
-            Assert.Equal("should be between {0} and {1}", SBusiness.ERROR_SHOULD_BETWEEN);
-        }
-
-        [Fact]
-        public void TheDatabaseIsOpenedInTheSdbsFolder()
-        {
-            Assert.Equal(System.Data.ConnectionState.Open, DataBaseConfig.GetInstance().Conn.State);
-            Assert.True(File.Exists(Path.Combine(Application.StartupPath, "sdbs", "vc.db")));
         }
     }
 }

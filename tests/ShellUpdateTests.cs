@@ -4,7 +4,7 @@ using Xunit;
 
 namespace JALMELIO.Tests
 {
-    /// <summary>J1, first half: Shell.exe applies a pending Update folder before it starts the program.</summary>
+    /// <summary>The start, its first half: Shell.exe applies a pending Update folder before it starts the program.</summary>
     public class ShellUpdateTests
     {
         static string NewApp()

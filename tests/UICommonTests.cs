@@ -8,7 +8,7 @@ using Xunit;
 
 namespace JALMELIO.Tests
 {
-    /// <summary>J11: the common controls; J12: the logbook's text-and-image cell.</summary>
+    /// <summary>The common controls, and the logbook's text-and-image cell.</summary>
     public class UICommonTests
     {
         class Page : UserControl, IWizard

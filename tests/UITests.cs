@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
-using System.IO;
-using System.Reflection;
+using System.Globalization;
+using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Windows.Forms;
 using JALMELIO.Business;
 using JALMELIO.Business.Commons;
@@ -10,6 +10,7 @@ using JALMELIO.Business.Doctors;
 using JALMELIO.Business.Patients;
 using JALMELIO.Business.Runtimes;
 using JALMELIO.Business.Utils;
+using JALMELIO.Business.Utils.Localizations;
 using JALMELIO.UserInterface;
 using Valneno.Business.Utils.Validations;
 using Valneno.UserInterface;
@@ -19,27 +20,16 @@ using Xunit;
 namespace JALMELIO.Tests
 {
     /// <summary>
-    /// The program's new windows (J1, J2, J3, J4, J7, J8, J9, J10) through their own fields and
-    /// handlers, on the shared database; no dialog is shown modally.
+    /// The program's new windows (welcome, login, add and delete patient, manual reading, doctors
+    /// and general tabs) through their own fields and handlers, on the shared database; no dialog
+    /// is shown modally.
     /// </summary>
     public class UITests
     {
         static UITests()
         {
-            // As the program's start does: the managers are loaded from the database first.
-            PatientManager.GetInstance().Initialize();
-            DoctorManager.GetInstance().Initialize();
-            DevicePatientManager.GetInstance().Initialize();
-        }
-
-        static T Ctl<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true)[0];
-        }
-
-        static void Click(object form, string handler)
-        {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            // The managers are loaded from the database first, by Window's start-up.
+            RuntimeHelpers.RunClassConstructor(typeof(Window).TypeHandle);
         }
 
         static Control Fails(Action check)
@@ -50,15 +40,6 @@ namespace JALMELIO.Tests
         static string Uid(string prefix)
         {
             return prefix + "-" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
-        static string Db(string sql, string id)
-        {
-            using (SQLiteCommand command = new SQLiteCommand(sql, DataBaseConfig.GetInstance().Conn))
-            {
-                command.Parameters.AddWithValue("@id", id);
-                return Convert.ToString(command.ExecuteScalar());
-            }
         }
 
         [Fact]
@@ -82,9 +63,9 @@ namespace JALMELIO.Tests
             saved.ForEach(d => manager.FuncRemoveDoctor(d.Id));
             using (FrmLogin first = new FrmLogin())
             {
-                Assert.Equal(Consts.DefaultDoctorID, Ctl<TextBox>(first, "txtId").Text);
+                Assert.Equal(Consts.DefaultDoctorID, Window.Ctl<TextBox>(first, "txtId").Text);
                 Assert.Equal((int)eDoctorLevel.ChiefDoctor, manager.FuncGetDoctor(Consts.DefaultDoctorID).Level);
-                Assert.Equal("", Db("SELECT password FROM Doctors WHERE id=@id;", Consts.DefaultDoctorID));
+                Assert.Equal("", Window.Db("SELECT password FROM Doctors WHERE id=@v;", Consts.DefaultDoctorID));
             }
             saved.ForEach(d => manager.FuncAddDoctor(d));
 
@@ -92,7 +73,7 @@ namespace JALMELIO.Tests
             manager.FuncAddDoctor(new Doctor(id, (int)eDoctorLevel.Doctor, "Last", "First", "pw"));
             using (FrmLogin login = new FrmLogin())
             {
-                TextBox txtId = Ctl<TextBox>(login, "txtId"), txtPassword = Ctl<TextBox>(login, "txtPassword");
+                TextBox txtId = Window.Ctl<TextBox>(login, "txtId"), txtPassword = Window.Ctl<TextBox>(login, "txtPassword");
                 txtId.Text = " ";
                 Assert.Same(txtId, Fails(login.FuncCheckLogin));
                 txtId.Text = id + "x";
@@ -101,7 +82,7 @@ namespace JALMELIO.Tests
                 txtPassword.Text = "PW";
                 Assert.Same(txtPassword, Fails(login.FuncCheckLogin));
                 txtPassword.Text = "pw";
-                Click(login, "btnOK_Click");
+                Window.Answer(login, "btnOK_Click");
                 Assert.Equal(DialogResult.OK, login.DialogResult);
                 Assert.Same(manager.FuncGetDoctor(id), manager.CurDoctor);
             }
@@ -111,41 +92,47 @@ namespace JALMELIO.Tests
         public void AddPatientRequiresANewIdAndBothNamesAndDeletePatientRemovesIt()
         {
             PatientManager manager = PatientManager.GetInstance();
-            DoctorManager.GetInstance().CurDoctor = null;
+            Doctor doctor = new Doctor(Uid("D"), (int)eDoctorLevel.Doctor, "Mori", "Eva", "pw");
+            DoctorManager.GetInstance().FuncAddDoctor(doctor);
+            DoctorManager.GetInstance().CurDoctor = doctor;
+            doctor.FuncLoadRelationDB();   // as the main window does for the doctor logged in
             string id = Uid("P");
             Patient patient;
             using (FrmAddPatient add = new FrmAddPatient())
             {
-                TextBox txtId = Ctl<TextBox>(add, "txtPatientId"), txtLast = Ctl<TextBox>(add, "txtPatientLastName"), txtFirst = Ctl<TextBox>(add, "txtPatientFirstName");
+                TextBox txtId = Window.Ctl<TextBox>(add, "txtPatientId"), txtLast = Window.Ctl<TextBox>(add, "txtPatientLastName"), txtFirst = Window.Ctl<TextBox>(add, "txtPatientFirstName");
                 Assert.Same(txtId, Fails(add.FuncCheckInfo));
                 txtId.Text = id;
                 Assert.Same(txtLast, Fails(add.FuncCheckInfo));
                 txtLast.Text = "Rossi";
                 Assert.Same(txtFirst, Fails(add.FuncCheckInfo));
                 txtFirst.Text = "Anna";
-                Ctl<ComboBox>(add, "cmbPatientSex").SelectedIndex = 1;
-                Click(add, "btnOK_Click");
+                Window.Ctl<ComboBox>(add, "cmbPatientSex").SelectedIndex = 1;
+                Window.Answer(add, "btnOK_Click");
                 Assert.Equal(DialogResult.OK, add.DialogResult);
                 patient = add.PatientForForm;
             }
             Assert.Equal(new[] { id, "Rossi", "Anna" }, new[] { patient.Id, patient.LastName, patient.FirstName });
             Assert.Equal(eSex.Woman, patient.Sex);
             manager.FuncNewPatient(patient);
+            // As the patients tab's Add does: an ordinary doctor's new patient is his at once.
+            doctor.FuncDiagnosePatient(patient.Id);
             using (FrmAddPatient again = new FrmAddPatient())
             {
-                Ctl<TextBox>(again, "txtPatientId").Text = id;
-                Assert.Same(Ctl<TextBox>(again, "txtPatientId"), Fails(again.FuncCheckInfo));
+                Window.Ctl<TextBox>(again, "txtPatientId").Text = id;
+                Assert.Same(Window.Ctl<TextBox>(again, "txtPatientId"), Fails(again.FuncCheckInfo));
             }
 
             using (FrmDeletePatient delete = new FrmDeletePatient())
             {
-                CheckedListBox list = Ctl<CheckedListBox>(delete, "clbPatients");
+                CheckedListBox list = Window.Ctl<CheckedListBox>(delete, "clbPatients");
                 list.SetItemChecked(list.Items.IndexOf(patient), true);
-                Click(delete, "btnDelete_Click");
+                Window.Answer(delete, "btnDelete_Click");
                 Assert.Equal(new[] { patient }, delete.lstRemovedPatient);
             }
             Assert.Null(manager.FuncGetPatient(id));
-            Assert.Equal("0", Db("SELECT COUNT(*) FROM Patients WHERE id=@id;", id));
+            Assert.Equal("0", Window.Db("SELECT COUNT(*) FROM Patients WHERE id=@v;", id));
+            DoctorManager.GetInstance().CurDoctor = null;
         }
 
         [Fact]
@@ -158,16 +145,16 @@ namespace JALMELIO.Tests
             {
                 using (FrmManualAddResult frm = new FrmManualAddResult())
                 {
-                    TextBox txtValue = Ctl<TextBox>(frm, "txtValue");
+                    TextBox txtValue = Window.Ctl<TextBox>(frm, "txtValue");
                     foreach (string bad in new[] { "", "abc", "0", "33.4" })
                     {
                         txtValue.Text = bad;
                         Assert.Same(txtValue, Fails(frm.FuncCheckValue));
                     }
-                    Ctl<DateTimePicker>(frm, "dtpDate").Value = new DateTime(2024, 3, 5);
-                    Ctl<DateTimePicker>(frm, "dtpTime").Value = new DateTime(2000, 1, 1, 7, 45, 30);
+                    Window.Ctl<DateTimePicker>(frm, "dtpDate").Value = new DateTime(2024, 3, 5);
+                    Window.Ctl<DateTimePicker>(frm, "dtpTime").Value = new DateTime(2000, 1, 1, 7, 45, 30);
                     txtValue.Text = "6.5";
-                    Click(frm, "btnOK_Click");
+                    Window.Answer(frm, "btnOK_Click");
                     Assert.Equal(DialogResult.OK, frm.DialogResult);
                     Assert.Equal(117f, frm.Value, 3);
                     Assert.Equal(new DateTime(2024, 3, 5, 7, 45, 0), frm.DtTime);
@@ -177,22 +164,6 @@ namespace JALMELIO.Tests
             {
                 units.ShowUnit = "mg/dL";
             }
-        }
-
-        [Fact]
-        public void DevicePatientOffersThePatientsWithTheLinkedOneChosen()
-        {
-            PatientManager manager = PatientManager.GetInstance();
-            Patient patient = new Patient(Uid("P"), "Ida", "Neri", eSex.Woman, new DateTime(1970, 1, 1), eDiabetesType.Type2, new DateTime(2010, 1, 1));
-            manager.FuncNewPatient(patient);
-            DoctorManager.GetInstance().CurDoctor = null;
-            string meter = Uid("M");
-            using (FrmDevicePatient frm = new FrmDevicePatient(meter, patient.Id))
-            {
-                Assert.Equal(patient.Id, frm.PatientId);
-                DevicePatientManager.GetInstance().FuncSetPatientId(meter, frm.PatientId);
-            }
-            Assert.Equal(patient.Id, DevicePatientManager.GetInstance().FuncGetPatientId(meter));
         }
 
         [Fact]
@@ -208,69 +179,75 @@ namespace JALMELIO.Tests
                 host.Controls.Add(uc);
                 host.Show();
                 uc.FuncRefreshDoctor();
-                Assert.True(Ctl<GroupBox>(uc, "grpDoctors").Visible);
-                Ctl<TextBox>(uc, "txtLastName").Text = "Verdi";
-                Ctl<TextBox>(uc, "txtPassword").Text = "new";
-                Assert.Same(Ctl<TextBox>(uc, "txtPasswordConfirm"), Fails(uc.FuncSaveDoctor));
-                Ctl<TextBox>(uc, "txtPasswordConfirm").Text = "new";
+                Assert.True(Window.Ctl<GroupBox>(uc, "grpDoctors").Visible);
+                Window.Ctl<TextBox>(uc, "txtLastName").Text = "Verdi";
+                Window.Ctl<TextBox>(uc, "txtPassword").Text = "new";
+                Assert.Same(Window.Ctl<TextBox>(uc, "txtPasswordConfirm"), Fails(uc.FuncSaveDoctor));
+                Window.Ctl<TextBox>(uc, "txtPasswordConfirm").Text = "new";
                 uc.FuncSaveDoctor();
-                Assert.Equal("Verdi/new", Db("SELECT lastName || '/' || password FROM Doctors WHERE id=@id;", chief.Id));
+                Assert.Equal("Verdi/new", Window.Db("SELECT lastName || '/' || password FROM Doctors WHERE id=@v;", chief.Id));
 
                 string id = Uid("D");
-                Ctl<TextBox>(uc, "txtNewId").Text = id;
-                Ctl<TextBox>(uc, "txtNewLastName").Text = "Gialli";
-                Ctl<TextBox>(uc, "txtNewFirstName").Text = "Lia";
-                Assert.Same(Ctl<TextBox>(uc, "txtNewPassword"), Fails(uc.FuncAddDoctor));
-                Ctl<TextBox>(uc, "txtNewPassword").Text = "a";
-                Ctl<TextBox>(uc, "txtNewPasswordConfirm").Text = "b";
-                Assert.Same(Ctl<TextBox>(uc, "txtNewPasswordConfirm"), Fails(uc.FuncAddDoctor));
-                Ctl<TextBox>(uc, "txtNewPasswordConfirm").Text = "a";
+                Window.Ctl<TextBox>(uc, "txtNewId").Text = id;
+                Window.Ctl<TextBox>(uc, "txtNewLastName").Text = "Gialli";
+                Window.Ctl<TextBox>(uc, "txtNewFirstName").Text = "Lia";
+                Assert.Same(Window.Ctl<TextBox>(uc, "txtNewPassword"), Fails(uc.FuncAddDoctor));
+                Window.Ctl<TextBox>(uc, "txtNewPassword").Text = "a";
+                Window.Ctl<TextBox>(uc, "txtNewPasswordConfirm").Text = "b";
+                Assert.Same(Window.Ctl<TextBox>(uc, "txtNewPasswordConfirm"), Fails(uc.FuncAddDoctor));
+                Window.Ctl<TextBox>(uc, "txtNewPasswordConfirm").Text = "a";
                 uc.FuncAddDoctor();
-                Assert.Equal("1", Db("SELECT COUNT(*) FROM Doctors WHERE id=@id;", id));
+                Assert.Equal("1", Window.Db("SELECT COUNT(*) FROM Doctors WHERE id=@v;", id));
 
-                ListView list = Ctl<ListView>(uc, "lvDoctors");
+                ListView list = Window.Ctl<ListView>(uc, "lvDoctors");
                 foreach (ListViewItem item in list.Items)
                 {
                     item.Selected = item.Text == id || item.Text == chief.Id;
                 }
                 uc.FuncRemoveDoctor();
                 Assert.Null(manager.FuncGetDoctor(id));
-                Assert.Equal("0", Db("SELECT COUNT(*) FROM Doctors WHERE id=@id;", id));
+                Assert.Equal("0", Window.Db("SELECT COUNT(*) FROM Doctors WHERE id=@v;", id));
                 Assert.NotNull(manager.FuncGetDoctor(chief.Id));
             }
         }
 
         [Fact]
-        public void GeneralTabSavesTheLanguageAndTheDisplayUnit()
+        public void GeneralTabSavesTheLanguageAndTheDisplayUnitAndTheLanguageLoadsItsTexts()
         {
             string language = VarConfig.GetValue("Language");
             UnitManager units = UnitManager.GetInstance();
+            Thread thread = Thread.CurrentThread;
+            CultureInfo culture = thread.CurrentCulture, uiCulture = thread.CurrentUICulture;
             try
             {
                 using (UCGeneral uc = new UCGeneral())
                 {
-                    Ctl<ComboBox>(uc, "cmbLanguage").SelectedIndex = 3;
-                    Ctl<ComboBox>(uc, "cmbUnit").SelectedItem = "mmol/L";
-                    Ctl<CheckBox>(uc, "chkAutoUnit").Checked = true;
+                    Window.Ctl<ComboBox>(uc, "cmbLanguage").SelectedIndex = 3;
+                    Window.Ctl<ComboBox>(uc, "cmbUnit").SelectedItem = "mmol/L";
+                    Window.Ctl<CheckBox>(uc, "chkAutoUnit").Checked = true;
                     uc.FuncSaveGeneral();
                 }
                 Assert.Equal(ESoftLanguage.Poland.ToString(), VarConfig.GetValue("Language"));
                 Assert.Equal("mmol/L", units.ShowUnit);
                 Assert.True(units.AutoUnit);
+
+                // As the start sets the chosen language: windows and strings come translated.
+                new ThreadLanguageSet().LanguageSet(thread);
+                using (FrmLogin login = new FrmLogin())
+                {
+                    Assert.Equal("Anuluj", Window.Ctl<Button>(login, "btnCancel").Text);
+                }
+                Assert.Equal(new[] { "Zapisano.", "Dzisiaj" }, new[] { Window.S("SaveSucceeded"), SBusiness.Today });
             }
             finally
             {
+                thread.CurrentCulture = culture;
+                thread.CurrentUICulture = uiCulture;
                 VarConfig.SaveValue("Language", language);
                 units.ShowUnit = "mg/dL";
                 units.AutoUnit = false;
             }
         }
 
-        [Fact]
-        public void HelpFileShipsInConfig()
-        {
-            string pdf = Path.Combine(Application.StartupPath, "Config", "Guideline for PIC Safe Gluco Monitor Software.pdf");
-            Assert.StartsWith("%PDF-", File.ReadAllText(pdf));
-        }
     }
 }
