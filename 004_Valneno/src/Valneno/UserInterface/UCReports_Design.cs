@@ -2065,7 +2065,7 @@ namespace Valneno.UserInterface
 
             LineItem myCurveBlackBefMeal = pane.AddCurve("5", plistBlackBefMeal, Color.Red, SymbolType.Circle);
             LineItem myCurveBlackAftMeal = pane.AddCurve("6", plistBlackAftMeal, Color.Orchid, SymbolType.Circle);
-            LineItem myCurveBlackNight = pane.AddCurve("7", plistBlackNight, Color.Blue, SymbolType.Circle);
+            LineItem myCurveBlackNight = pane.AddCurve("7", plistBlackNight, Color.Black, SymbolType.Circle);
             LineItem myCurveRed = pane.AddCurve("hypo", plistHypo, Color.Orange, SymbolType.None);
             LineItem myCurveRed2 = pane.AddCurve("hyper", plistHyper, Color.Orange, SymbolType.None);
             LineItem myCurve = pane.AddCurve("1", pList, Color.White, SymbolType.None);
