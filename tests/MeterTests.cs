@@ -5,10 +5,8 @@ using System.Data.SQLite;
 using System.Threading;
 using JALMELIO.Business;
 using JALMELIO.Business.Commons;
-using JALMELIO.Business.Communications;
 using JALMELIO.Business.Patients;
 using JALMELIO.Business.Runtimes;
-using Valneno.Business.Communications;
 using Xunit;
 
 namespace JALMELIO.Tests
@@ -26,7 +24,6 @@ namespace JALMELIO.Tests
 
         public MeterFixture() : this("xt", "mmol/L", "2024-05-01 07:30,112\n2024-05-01 12:10:05,145\n")
         {
-            PortUtil.FuncAddPipes(Port);
         }
 
         protected MeterFixture(string portName, string unit, string readings)
