@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -62,6 +63,13 @@ namespace JALMELIO.Tests
                 int[] chartRows = ((HSSFPatriarch)sheet.DrawingPatriarch).Children.OfType<HSSFPicture>()
                     .Select(p => ((HSSFClientAnchor)p.Anchor).Row1).Where(r => r % 54 == 6).OrderBy(r => r).ToArray();
                 Assert.Equal(new[] { 60, 114 }, chartRows);
+                // The meal averages are drawn in the report's unit: the day's before-meal average,
+                // 7.5 mmol/L, is a red point inside the chart.
+                HSSFPicture meal = ((HSSFPatriarch)sheet.DrawingPatriarch).Children.OfType<HSSFPicture>().First(p => ((HSSFClientAnchor)p.Anchor).Row1 == 114);
+                using (Bitmap chart = new Bitmap(new MemoryStream(meal.PictureData.Data)))
+                {
+                    Assert.Contains(Enumerable.Range(0, chart.Width * chart.Height), i => chart.GetPixel(i % chart.Width, i / chart.Width).ToArgb() == Color.Red.ToArgb());
+                }
                 Assert.Equal("Lee Ann", cell(164, 3).StringCellValue);
                 Assert.Equal("5", cell(169, 3).StringCellValue);
                 Assert.Equal("10", cell(169, 5).StringCellValue);

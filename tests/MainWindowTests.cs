@@ -324,6 +324,16 @@ namespace JALMELIO.Tests
                     }
                     Assert.Equal(_meter.Serial, runtimer.McuID);
 
+                    // The patient line follows the meter's link, and is empty for a meter with none.
+                    Patient patient = Window.NewPatient();
+                    DevicePatientManager.GetInstance().FuncSetPatientId(_meter.Serial, patient.Id);
+                    uc.FuncRefreshDeviceInfo();
+                    Control lblPatient = Window.Ctl<Control>(uc, "lblPatientInfo");
+                    Assert.Equal(patient.ToString(), lblPatient.Text);
+                    DevicePatientManager.GetInstance().FuncSetPatientId(_meter.Serial, string.Empty);
+                    uc.FuncRefreshDeviceInfo();
+                    Assert.Equal("", lblPatient.Text);
+
                     DateTimePicker clock = Window.Ctl<DateTimePicker>(uc, "dtpX44TimeInfo");
                     clock.Value = new DateTime(2030, 1, 2, 3, 4, 5);
                     Assert.Equal(new[] { Window.S("SetSucceeded") }, Window.Answer(uc, "btnX44TimeInfoSet_Click"));
@@ -338,9 +348,8 @@ namespace JALMELIO.Tests
                     ComboBox cmbKetone = Window.Ctl<ComboBox>(uc, "cmbXB3KETONEModel");
                     cmbKetone.SelectedItem = TypeXB3KETONEModel.name.First(n => n != new TypeXB3KETONEModel().Parse(ketone));
                     Window.Ctl<ComboBox>(uc, "cmbXB4AClockhour5").SelectedIndex = 23;   // the last alarm's hour, near the end of its frame
-                    List<string> shown = Window.Answer(uc, "btnMeterInfoSet_Click");
-                    Assert.Equal(Window.S("PleaseSelectTheHypoMode"), shown.First());
-                    Assert.Equal(Window.S("SetSucceeded"), shown.Last());
+                    // A skipped group is not reported as set.
+                    Assert.Equal(new[] { Window.S("PleaseSelectTheHypoMode") }, Window.Answer(uc, "btnMeterInfoSet_Click"));
                     Assert.Equal(0x22, _dealer.Cmd_SYNC_R_X99OperateModel(_meter.Instrument).RWmodel);
                     Assert.Equal(ketone, _dealer.Cmd_SYNC_R_XB3KETONEModel(_meter.Instrument).RWmodel);
                     Assert.Equal(23, _dealer.Cmd_SYNC_R_XB4AClock(_meter.Instrument).RWhour5);

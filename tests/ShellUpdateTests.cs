@@ -51,6 +51,23 @@ namespace JALMELIO.Tests
             Assert.False(Directory.Exists(Path.Combine(app, "Backup")));
             Assert.True(Directory.Exists(Path.Combine(app, "Update")));
         }
+
+        [Fact]
+        public void TheProgramStartsFromAnotherWorkingDirectory()
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(TestPaths.AppDir, "Shell.exe") + "\"") { WorkingDirectory = Path.GetTempPath(), UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process p = Process.Start(psi))
+            {
+                // Still running after its start: its welcome window is up, not a load error.
+                bool ended = p.WaitForExit(8000);
+                if (!ended)
+                {
+                    p.Kill();
+                }
+                Assert.False(ended, p.StandardError.ReadToEnd());
+            }
+        }
     }
 
     static class TestPaths

@@ -21,7 +21,6 @@ namespace JALMELIO.Tests
             public void BeforeExit() { Calls += "X"; }
         }
 
-        // The wizard is hidden, never closed: closing asks in a message box, Exit ends the process.
         [Fact]
         public void WizardWalksNextAndBackAndButtonsFollowTheNodeTypes()
         {
@@ -49,23 +48,51 @@ namespace JALMELIO.Tests
 
             form.SetButtonEnable(eWizardButton.Next, false);
             Assert.False(next.Enabled);
-            form.Hide();
+            next.Enabled = true;
+            next.PerformClick();
+            // Complete on the last page closes the wizard alone, asking nothing; so does the exit
+            // button, after the page's BeforeExit.
+            next.PerformClick();
+            Assert.Equal("PN", end.Calls);
+            Assert.True(form.IsDisposed);
+
+            Page single = new Page { Type = eWizardNodeType.SinglePoint };
+            BaseWizardForm other = new BaseWizardForm(single);
+            other.Show();
+            ((Button)other.Controls.Find("btnCancel", true)[0]).PerformClick();
+            Assert.Equal("X", single.Calls);
+            Assert.True(other.IsDisposed);
         }
 
         [Fact]
         public void ProgressBarFillsInProportionAndRefusesAValueAboveMaximum()
         {
             HProgressBar bar = new HProgressBar { Size = new Size(104, 20), FillColor = Color.Red, Value = 50 };
+            // A later paint handler still gets a usable Graphics.
+            bar.Paint += (sender, e) => e.Graphics.FillRectangle(Brushes.Blue, 0, 0, 1, 1);
             using (Bitmap bmp = new Bitmap(104, 20))
             {
                 bar.DrawToBitmap(bmp, new Rectangle(0, 0, 104, 20));
                 // The inset is 2 px, so 100 usable pixels: Value 50 fills x = 2..51.
                 Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(40, 10).ToArgb());
                 Assert.NotEqual(Color.Red.ToArgb(), bmp.GetPixel(60, 10).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
 
-                bar.Value = 150;
-                Exception ex = Assert.ThrowsAny<Exception>(() => bar.DrawToBitmap(bmp, new Rectangle(0, 0, 104, 20)));
+                Exception ex = Assert.ThrowsAny<Exception>(() => bar.Value = 150);
                 Assert.Contains("150", ex.Message);
+
+                // 75 of 50..100 is half way.
+                bar.Minimum = 50;
+                bar.Value = 75;
+                bar.DrawToBitmap(bmp, new Rectangle(0, 0, 104, 20));
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(40, 10).ToArgb());
+                Assert.NotEqual(Color.Red.ToArgb(), bmp.GetPixel(60, 10).ToArgb());
+
+                bar.Minimum = 0;
+                bar.Maximum = 0;
+                bar.Style = ProgressBarType.Blocks;
+                bar.DrawToBitmap(bmp, new Rectangle(0, 0, 104, 20));
+                Assert.NotEqual(Color.Red.ToArgb(), bmp.GetPixel(10, 10).ToArgb());
             }
         }
 

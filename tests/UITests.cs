@@ -65,12 +65,18 @@ namespace JALMELIO.Tests
             {
                 Assert.Equal(Consts.DefaultDoctorID, Window.Ctl<TextBox>(first, "txtId").Text);
                 Assert.Equal((int)eDoctorLevel.ChiefDoctor, manager.FuncGetDoctor(Consts.DefaultDoctorID).Level);
-                Assert.Equal("", Window.Db("SELECT password FROM Doctors WHERE id=@v;", Consts.DefaultDoctorID));
+                // Even the empty password is stored hashed, and it logs in.
+                Assert.NotEqual("", Window.Db("SELECT password FROM Doctors WHERE id=@v;", Consts.DefaultDoctorID));
+                first.FuncCheckLogin();
             }
             saved.ForEach(d => manager.FuncAddDoctor(d));
 
             string id = Uid("D");
             manager.FuncAddDoctor(new Doctor(id, (int)eDoctorLevel.Doctor, "Last", "First", "pw"));
+            Assert.NotEqual("pw", Window.Db("SELECT password FROM Doctors WHERE id=@v;", id));
+            // A record saved before passwords were hashed holds the password as typed.
+            string legacy = Uid("D");
+            manager.FuncAddDoctor(new Doctor { Id = legacy, Level = (int)eDoctorLevel.Doctor, Password = "old" });
             using (FrmLogin login = new FrmLogin())
             {
                 TextBox txtId = Window.Ctl<TextBox>(login, "txtId"), txtPassword = Window.Ctl<TextBox>(login, "txtPassword");
@@ -85,6 +91,10 @@ namespace JALMELIO.Tests
                 Window.Answer(login, "btnOK_Click");
                 Assert.Equal(DialogResult.OK, login.DialogResult);
                 Assert.Same(manager.FuncGetDoctor(id), manager.CurDoctor);
+                txtId.Text = legacy;
+                txtPassword.Text = "old";
+                login.FuncCheckLogin();
+                Assert.Same(manager.FuncGetDoctor(legacy), manager.CurDoctor);
             }
         }
 
@@ -185,7 +195,9 @@ namespace JALMELIO.Tests
                 Assert.Same(Window.Ctl<TextBox>(uc, "txtPasswordConfirm"), Fails(uc.FuncSaveDoctor));
                 Window.Ctl<TextBox>(uc, "txtPasswordConfirm").Text = "new";
                 uc.FuncSaveDoctor();
-                Assert.Equal("Verdi/new", Window.Db("SELECT lastName || '/' || password FROM Doctors WHERE id=@v;", chief.Id));
+                Assert.Equal("Verdi", Window.Db("SELECT lastName FROM Doctors WHERE id=@v;", chief.Id));
+                Assert.NotEqual("new", Window.Db("SELECT password FROM Doctors WHERE id=@v;", chief.Id));
+                Assert.True(chief.FuncCheckPassword("new"));
 
                 string id = Uid("D");
                 Window.Ctl<TextBox>(uc, "txtNewId").Text = id;
@@ -208,6 +220,9 @@ namespace JALMELIO.Tests
                 Assert.Null(manager.FuncGetDoctor(id));
                 Assert.Equal("0", Window.Db("SELECT COUNT(*) FROM Doctors WHERE id=@v;", id));
                 Assert.NotNull(manager.FuncGetDoctor(chief.Id));
+                // Removed by its record, a doctor leaves the table too.
+                manager.FuncRemoveDoctor(chief);
+                Assert.Equal("0", Window.Db("SELECT COUNT(*) FROM Doctors WHERE id=@v;", chief.Id));
             }
         }
 

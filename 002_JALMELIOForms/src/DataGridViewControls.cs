@@ -130,7 +130,8 @@ namespace JALMELIO.Forms
                 ComboBox box = DataGridView.EditingControl as ComboBox;
                 // The grid reuses one editing control for many cells, so the handler is removed
                 // before it is added again. This keeps it attached once, since a delegate for the
-                // same method and target matches on removal.
+                // same method and target matches on removal; DetachEditingControl removes it when
+                // this cell's edit ends, so a later cell's change raises nothing here.
                 box.SelectedIndexChanged -= new EventHandler(Box_SelectedIndexChanged);
                 box.SelectedIndexChanged += new EventHandler(Box_SelectedIndexChanged);
             }
@@ -138,6 +139,16 @@ namespace JALMELIO.Forms
             {
                 (DataGridView.EditingControl as ComboBox).SelectedIndexChanged -= new EventHandler(Box_SelectedIndexChanged);
             }
+        }
+
+        public override void DetachEditingControl()
+        {
+            ComboBox box = DataGridView.EditingControl as ComboBox;
+            if (box != null)
+            {
+                box.SelectedIndexChanged -= new EventHandler(Box_SelectedIndexChanged);
+            }
+            base.DetachEditingControl();
         }
 
         private void Box_SelectedIndexChanged(object sender, EventArgs e)

@@ -105,9 +105,8 @@ namespace Shell
         /// </summary>
         private static void StartApp()
         {
-            // The relative path resolves against the current working directory, which may differ
-            // from AppPath.
-            Assembly MainRoutine = Assembly.LoadFrom("JALMELIO.UserInterface.dll");
+            // The library is taken from the launcher's own folder, whatever the working directory.
+            Assembly MainRoutine = Assembly.LoadFrom(Path.Combine(Application.StartupPath, "JALMELIO.UserInterface.dll"));
             Type oAppType = MainRoutine.GetType("Valneno.UserInterface.Program");
             MethodInfo oAppMain = oAppType.GetMethod("Main");
             // An instance is created even if Main is static; Invoke ignores the target for static

@@ -103,13 +103,14 @@ namespace Valneno.UI.Common.Progress
 			set
 			{
 				// Clamped to 0..Maximum, so setting Minimum above the current Maximum yields
-				// Minimum == Maximum.
+				// Minimum == Maximum; a Value below the new Minimum is raised to it.
 				if (value < 0)
 					min =0;
 				else if (value > max)
 						min = max;
 					 else min= value;
-			
+				if (this.value < min)
+					this.value = min;
 			}
 		}
 
@@ -124,13 +125,15 @@ namespace Valneno.UI.Common.Progress
 		 
 			set
 			{
-				// Clamped so Maximum is never below 0 or below Minimum; a Maximum of 0 makes the
-				// percentage division in the standard and block styles throw.
+				// Clamped so Maximum is never below 0 or below Minimum; a Value above the new
+				// Maximum is lowered to it.
 				if (value<0)
 					max = 0;
 				else if (value<min)
 						max = min;
 					else max = value;
+				if (this.value > max)
+					this.value = max;
 			}
 		}
 
@@ -161,9 +164,11 @@ namespace Valneno.UI.Common.Progress
 		 
 			set
 			{
-				// Negative values are ignored; values above Maximum are stored here and rejected
-				// only when a non-marquee style is painted.
-				if (value >= 0 )
+				// Values below Minimum are ignored; a value above Maximum is refused here, before
+				// any paint.
+				if (value > max)
+					throw new ArgumentOutOfRangeException("Value", string.Format(Resources.CheckValue, value));
+				if (value >= min)
 				{
 					this.value = value;
 					this.Invalidate();
@@ -245,10 +250,6 @@ namespace Valneno.UI.Common.Progress
 			{
 				throw ex;
 			}
-			finally
-			{
-				graphics.Dispose();
-			}
 		}
 
 		private void DrawBroder3D(Graphics g)
@@ -300,11 +301,13 @@ namespace Valneno.UI.Common.Progress
             Brush brush = new SolidBrush(color);
 
             int times = PensWidth + 1;
-            // Fill width is proportional to Value over Maximum, e.g. width 100 with a 1px pen
-            // gives 96 usable pixels, and Value 50 of 100 fills 48.
-            int width = (int)((ClientSize.Width - 2 * times) / (float)max * value);
-            // Integer percentage, e.g. Value 33 of 200 gives 16.
-            int per = (value * 100) / max;
+            // Fill width is proportional to Value's share of Minimum..Maximum, e.g. width 100 with
+            // a 1px pen gives 96 usable pixels, and Value 50 of 0..100 fills 48; an empty range
+            // (Maximum == Minimum, so Value == Minimum) fills nothing.
+            int range = Math.Max(max - min, 1);
+            int width = (int)((ClientSize.Width - 2 * times) / (float)range * (value - min));
+            // Integer percentage, e.g. Value 33 of 0..200 gives 16.
+            int per = ((value - min) * 100) / range;
 
             Rectangle rect =
                 new Rectangle(times, times, width, ClientSize.Height - 2 * times);
@@ -323,8 +326,9 @@ namespace Valneno.UI.Common.Progress
             int times   = PensWidth + 2;
 
             // Block styles scale by the full client width rather than the inset width.
-            int width   = (int)(ClientSize.Width / (float)max * value);
-            int per     = (value * 100) / max;
+            int range   = Math.Max(max - min, 1);
+            int width   = (int)(ClientSize.Width / (float)range * (value - min));
+            int per     = ((value - min) * 100) / range;
 
             // The first block starts just past the border, and posBegin is reset on every paint so
             // the blocks always restart from the left.
@@ -343,11 +347,12 @@ namespace Valneno.UI.Common.Progress
 
                   g.FillRectangle(brush, rect);  
 
-                  DrawString(g, per.ToString());
-
                   posBegin += BlockWidth;
 
 	        }
+            DrawString(g, per.ToString());
+
+            brush.Dispose();
 	    }
         //绘制标准进度条的滚动效果
 	    private void DrawStandardMarquee(Graphics g)
@@ -407,8 +412,13 @@ namespace Valneno.UI.Common.Progress
         private void DrawString(Graphics g, string str)
         {
             if(show)
-            g.DrawString(str + "%", this.Font, new SolidBrush(this.ForeColor),
+            {
+                using (Brush brush = new SolidBrush(this.ForeColor))
+                {
+                    g.DrawString(str + "%", this.Font, brush,
                         new PointF((ClientSize.Width - Font.Size) / 2f, (ClientSize.Height - Font.Size) / 2f));
+                }
+            }
         }
 
 	    //检测是否超过最大值
@@ -416,8 +426,8 @@ namespace Valneno.UI.Common.Progress
 	    {
 	        if (value > max)
 	        {
-	            // Throws during painting when Value exceeds Maximum; the marquee styles skip this
-	            // check.
+	            // The setters keep Value within Maximum, so a paint finds nothing to refuse here;
+	            // the marquee styles skip this check.
 	            throw new Exception(string.Format(Resources.CheckValue, value));
 	        }
 	    }

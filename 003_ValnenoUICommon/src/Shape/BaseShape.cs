@@ -159,8 +159,14 @@ namespace Valneno.UI.Common.Shape
 		{
             // Background and border are drawn before CustomDraw, then the children, so children
             // paint over their parent.
-            graphic.FillRectangle(new SolidBrush(backColor), rect);
-            graphic.DrawRectangle(new Pen(foreColor), rect);
+            using (Brush brush = new SolidBrush(backColor))
+            {
+                graphic.FillRectangle(brush, rect);
+            }
+            using (Pen pen = new Pen(foreColor))
+            {
+                graphic.DrawRectangle(pen, rect);
+            }
 			CustomDraw(graphic);
 
 			foreach (BaseShape element in children)

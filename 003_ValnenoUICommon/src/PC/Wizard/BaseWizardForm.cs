@@ -60,8 +60,8 @@ namespace Valneno.UI.Common.PC.Wizard
 
 		protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
 		{
-            // A close started by Finish skips the confirmation; any other close asks first and
-            // calls BeforeExit on the current page.
+            // A close started by Complete or the exit button skips the confirmation; any other
+            // close asks first and calls BeforeExit on the current page.
             if (finishedFlag)
             {
                 base.OnClosing(e);
@@ -240,13 +240,13 @@ namespace Valneno.UI.Common.PC.Wizard
          
 		private void Exit(bool isFinished)
 		{
-			this.finishedFlag = isFinished;
 			if (!isFinished)
 			{current.BeforeExit();}
 
-			// Ends the whole process, not just this form, so no code after the wizard closes gets
-			// to run.
-			Environment.Exit(0);
+			// Closes this form only, so the program that showed the wizard goes on; BeforeExit has
+			// run, so the close asks nothing more.
+			this.finishedFlag = true;
+			this.Close();
 		}
 
 		protected override void Dispose( bool disposing )

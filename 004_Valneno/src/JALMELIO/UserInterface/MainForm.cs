@@ -127,6 +127,11 @@ namespace JALMELIO.UserInterface
                     {
                         this.cmbPatients.Items.Add(p);
                     }
+                    // As in the patient edition, the first entry becomes the current patient.
+                    if (cmbPatients.Items.Count > 0)
+                    {
+                        cmbPatients.SelectedIndex = 0;
+                    }
                 }
                 else
                 {
@@ -163,7 +168,10 @@ namespace JALMELIO.UserInterface
         {
             // A 6-pixel line centred 3 pixels above the bottom edge, so it lies fully inside the
             // panel.
-            e.Graphics.DrawLine(new Pen(this.picOrange, 6), new Point(0, this.pnlTop.Height-3), new Point(this.pnlTop.Width, this.pnlTop.Height-3));
+            using (Pen pen = new Pen(this.picOrange, 6))
+            {
+                e.Graphics.DrawLine(pen, new Point(0, this.pnlTop.Height-3), new Point(this.pnlTop.Width, this.pnlTop.Height-3));
+            }
         }
 
         private void pnlMainLeft_Paint(object sender, PaintEventArgs e)

@@ -84,6 +84,7 @@ namespace Valneno.UserInterface
                     folderpath = folderbrowserdailog.SelectedPath;
                     txtFolder.Text = folderpath;
                 }
+                folderbrowserdailog.Dispose();
             }
             catch
             {

@@ -47,7 +47,7 @@ namespace Valneno.UserInterface
             {
                 throw new ValidationException(this.txtId, SUserInterface.InvalidId);
             }
-            if ((doctor.Password ?? string.Empty) != this.txtPassword.Text)
+            if (!doctor.FuncCheckPassword(this.txtPassword.Text))
             {
                 throw new ValidationException(this.txtPassword, SUserInterface.PasswordDoNotMatch);
             }

@@ -125,8 +125,9 @@ namespace Valneno.UserInterface
 
 
         /// <summary>
-        /// Shows the connected meter's ID, unit and linked patient. When McuID is empty only the
-        /// device label changes, so the unit and patient labels keep whatever they showed before.
+        /// Shows the connected meter's ID, unit and linked patient (none for a meter that has no
+        /// patient). When McuID is empty only the device label changes, so the unit and patient
+        /// labels keep whatever they showed before.
         /// </summary>
         public void FuncRefreshDeviceInfo()
         {
@@ -144,6 +145,7 @@ namespace Valneno.UserInterface
                     //显示关联的患者信息
                     string pId = this._devicePatientManager.FuncGetPatientId(this._runtimer.McuID);
                     Patient pat = this._patientManager.FuncGetPatient(pId);
+                    lblPatientInfo.Text = string.Empty;
                     if (pat != null)
                     {
                         lblPatientInfo.Text = pat.ToString();
@@ -391,14 +393,14 @@ namespace Valneno.UserInterface
                 }
                 X44TimeInfo val = new X44TimeInfo();
                 val.RWyear = new byte[6];
-                // DateTime.Now is read separately for each field. A call that straddles a second
-                // or a midnight boundary can therefore mix values from two moments.
-                val.RWyear[0] = Convert.ToByte(DateTime.Now.Year - 2000);
-                val.RWyear[1] = Convert.ToByte(DateTime.Now.Month);
-                val.RWyear[2] = Convert.ToByte(DateTime.Now.Day);
-                val.RWyear[3] = Convert.ToByte(DateTime.Now.Hour);
-                val.RWyear[4] = Convert.ToByte(DateTime.Now.Minute);
-                val.RWyear[5] = Convert.ToByte(DateTime.Now.Second);
+                // The clock is read once, so every field comes from the same moment.
+                DateTime now = DateTime.Now;
+                val.RWyear[0] = Convert.ToByte(now.Year - 2000);
+                val.RWyear[1] = Convert.ToByte(now.Month);
+                val.RWyear[2] = Convert.ToByte(now.Day);
+                val.RWyear[3] = Convert.ToByte(now.Hour);
+                val.RWyear[4] = Convert.ToByte(now.Minute);
+                val.RWyear[5] = Convert.ToByte(now.Second);
                 _commandSyncDealer.Cmd_SYNC_W_X44TimeInfo("XTInst" + this._runtimer.pipeID, val);
                 ValnenoMessageBox.ShowInfo(SUserInterface.SetSucceeded);
             }
@@ -559,11 +561,16 @@ namespace Valneno.UserInterface
                 }
                 // Each group is validated on its own. A failed check shows a message, focuses the
                 // combo and skips only that write; the later groups are still tried.
+                bool skipped = false;
                 if (DoValidationXB1DateModel())
                 {
                     XB1DateModel val = new XB1DateModel();
                     val.RWmodel = new TypeXB1DateModel().ReParse(cmbXB1DateModel.SelectedItem.ToString());
                     _commandSyncDealer.Cmd_SYNC_W_XB1DateModel("XTInst" + this._runtimer.pipeID, val);
+                }
+                else
+                {
+                    skipped = true;
                 }
                 if (DoValidationX99OperateModel())
                 {
@@ -583,6 +590,10 @@ namespace Valneno.UserInterface
                             XB3KETONEModel val4 = new XB3KETONEModel();
                             val4.RWmodel = new TypeXB3KETONEModel().ReParse(cmbXB3KETONEModel.SelectedItem.ToString());
                             _commandSyncDealer.Cmd_SYNC_W_XB3KETONEModel("XTInst" + this._runtimer.pipeID, val4);
+                        }
+                        else
+                        {
+                            skipped = true;
                         }
                         // All fifteen alarm fields must be selected, because the five alarms go to
                         // the meter in one command.
@@ -606,11 +617,22 @@ namespace Valneno.UserInterface
                             val5.RWminute5 = new TypeXB4AClockMinute().ReParse(cmbXB4AClockminute5.SelectedItem.ToString());
                             _commandSyncDealer.Cmd_SYNC_W_XB4AClock("XTInst" + this._runtimer.pipeID, val5);
                         }
+                        else
+                        {
+                            skipped = true;
+                        }
                     }
                 }
-                // This message appears whenever no exception was thrown, even if a validation
-                // above skipped some writes.
-                ValnenoMessageBox.ShowInfo(SUserInterface.SetSucceeded);
+                else
+                {
+                    skipped = true;
+                }
+                // This message appears only when no exception was thrown and no validation above
+                // skipped a write.
+                if (!skipped)
+                {
+                    ValnenoMessageBox.ShowInfo(SUserInterface.SetSucceeded);
+                }
             }
             catch (Exception ex)
             {

@@ -74,7 +74,7 @@ namespace Valneno.UserInterface
             }
             if (txtPassword.Text != string.Empty)
             {
-                doctor.Password = txtPassword.Text;
+                doctor.Password = Doctor.FuncHashPassword(txtPassword.Text);
             }
             int level = (int)new ComboxDoctorLevel().ReParse(cmbLevel.SelectedItem.ToString());
             doctor.FuncChangeInfo(level, txtLastName.Text.Trim(), txtFirstName.Text.Trim(), txtComment.Text);

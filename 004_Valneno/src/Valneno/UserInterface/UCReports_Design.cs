@@ -1461,6 +1461,7 @@ namespace Valneno.UserInterface
                     patient.FuncCalcute();
                     this.RefreshLogbook();
                 }
+                frm.Dispose();
             }
             else
             {
@@ -1563,7 +1564,7 @@ namespace Valneno.UserInterface
             // below, so a pane with no readings still gets a slice and never divides by zero.
             if (above == 0 && within == 0 && below == 0)
             {
-                pane.AddPieSlice(above, _graphicPieNullColor, _graphicPieNullColor, 0, 0, String.Empty);
+                pane.AddPieSlice(1, _graphicPieNullColor, _graphicPieNullColor, 0, 0, String.Empty);
                 return;
             }
 
@@ -2453,6 +2454,7 @@ namespace Valneno.UserInterface
             {
                 FrmExport frmExport = new FrmExport();
                 frmExport.ShowDialog();
+                frmExport.Dispose();
 
                 // After the export dialog closes, the combo and picker state is pushed into the
                 // query manager again and the results are recalculated, so a setting changed

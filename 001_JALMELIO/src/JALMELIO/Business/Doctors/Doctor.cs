@@ -1,4 +1,6 @@
+using System;
 using System.Data.SQLite;
+using System.Security.Cryptography;
 using JALMELIO.Business.Commons;
 using JALMELIO.Business.Patients;
 using System.Collections.Generic;
@@ -20,6 +22,7 @@ namespace JALMELIO.Business.Doctors
         public int Level;
         public string LastName;
         public string FirstName;
+        // The stored form of the password (FuncHashPassword), never the password as typed.
         public string Password;
         public string Comment;
         public List<string> LstPatientId = new List<string>();
@@ -30,11 +33,57 @@ namespace JALMELIO.Business.Doctors
             Level = level;
             LastName = lastName;
             FirstName = firstName;
-            Password = password;
+            Password = FuncHashPassword(password);
         }
 
         public Doctor()
         {
+        }
+
+        private const string PasswordHashPrefix = "pbkdf2$";
+
+        /// <summary>
+        /// The stored form of a password: "pbkdf2$", a random salt, "$" and the PBKDF2-SHA256 of
+        /// the password with that salt, both in Base64.
+        /// </summary>
+        public static string FuncHashPassword(string password)
+        {
+            byte[] salt = new byte[16];
+            using (RandomNumberGenerator rng = RandomNumberGenerator.Create())
+            {
+                rng.GetBytes(salt);
+            }
+            return PasswordHashPrefix + Convert.ToBase64String(salt) + "$" + Convert.ToBase64String(DerivePassword(password, salt));
+        }
+
+        /// <summary>
+        /// Checks a typed password against Password; a record saved before passwords were hashed
+        /// holds the password as typed.
+        /// </summary>
+        public bool FuncCheckPassword(string password)
+        {
+            string stored = Password ?? string.Empty;
+            if (!stored.StartsWith(PasswordHashPrefix))
+            {
+                return stored == password;
+            }
+            string[] parts = stored.Split('$');
+            byte[] expected = Convert.FromBase64String(parts[2]);
+            byte[] actual = DerivePassword(password, Convert.FromBase64String(parts[1]));
+            int diff = expected.Length ^ actual.Length;
+            for (int i = 0; i < expected.Length && i < actual.Length; i++)
+            {
+                diff |= expected[i] ^ actual[i];
+            }
+            return diff == 0;
+        }
+
+        private static byte[] DerivePassword(string password, byte[] salt)
+        {
+            using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password ?? string.Empty, salt, 10000, HashAlgorithmName.SHA256))
+            {
+                return pbkdf2.GetBytes(32);
+            }
         }
         public void FuncLoadRelationDB()
         {

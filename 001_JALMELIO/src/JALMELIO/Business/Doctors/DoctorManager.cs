@@ -89,7 +89,6 @@ namespace JALMELIO.Business.Doctors
             {
                 if (!this._dicDoctor.ContainsKey(doctor.Id))
                 {
-                    this._dicDoctor.Add(doctor.Id, doctor);
                     string	sql = "INSERT INTO Doctors VALUES(@id,@level,@lastName,@firstName,@password,@comment);";
                     using (SQLiteCommand command = new SQLiteCommand(sql, DataBaseConfig.GetInstance().Conn))
                     {
@@ -102,6 +101,7 @@ namespace JALMELIO.Business.Doctors
                         try
                         {
                             command.ExecuteNonQuery();
+                            this._dicDoctor.Add(doctor.Id, doctor);
                         }
                         catch (Exception ex)
                         {
@@ -118,7 +118,7 @@ namespace JALMELIO.Business.Doctors
             {
                 if (this._dicDoctor.ContainsKey(doctor.Id))
                 {
-                    this._dicDoctor.Remove(doctor.Id);
+                    this.FuncRemoveDoctor(doctor.Id);
                 }
 
             }

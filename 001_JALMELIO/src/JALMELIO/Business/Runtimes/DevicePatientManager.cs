@@ -92,12 +92,10 @@ namespace JALMELIO.Business.Runtimes
             string sql = string.Empty;
             if (this._dicDeviceANDPatient.ContainsKey(deviceId))
             {
-                this._dicDeviceANDPatient[deviceId] = patientId;
                 sql = "UPDATE DevicePatients SET patientId =@patientId,deviceId =@deviceId where deviceId = @deviceId;";
             }
             else
             {
-                this._dicDeviceANDPatient.Add(deviceId, patientId);
                 sql = "INSERT INTO DevicePatients VALUES(@patientId,@deviceId);";
 
             }
@@ -109,6 +107,8 @@ namespace JALMELIO.Business.Runtimes
                 try
                 {
                     command.ExecuteNonQuery();
+                    // The map follows the table only once the write has succeeded.
+                    this._dicDeviceANDPatient[deviceId] = patientId;
                 }
                 catch (Exception ex)
                 {

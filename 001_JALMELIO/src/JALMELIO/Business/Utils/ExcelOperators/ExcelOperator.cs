@@ -73,8 +73,8 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 			// Excel is started for each report and always quit in the finally block, so no Excel
 			// process is left open whether generation succeeds or fails.
 			Application oXL = new ApplicationClass();
-			// Suppresses Excel prompts so Save and Quit run without waiting on a dialog; it is
-			// turned back on just before Quit.
+			// Suppresses Excel prompts so Save and Quit run without waiting on a dialog; it stays
+			// off through Quit, so a workbook left unsaved by an error is not held by a prompt.
 			oXL.DisplayAlerts = false;
 
 			try
@@ -172,12 +172,14 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 			}
 			catch (Exception e)
 			{
-				// Any failure is shown to the user instead of being thrown to the caller.
+				// Any failure is shown to the user instead of being thrown to the caller, and the
+				// report is not counted as written.
 				ValnenoMessageBox.ShowError(e.Message);
+				return false;
 			}
 			finally
 			{
-				oXL.DisplayAlerts = true;
+				oXL.DisplayAlerts = false;
 				oXL.Quit();
 			}
 
@@ -379,6 +381,7 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 				}
 			}
 
+			graphicTrend.Dispose();
 			return pageIndex + 1;
 		}
 
@@ -436,6 +439,7 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 				}
 			}
 
+			graphicMealABTrend.Dispose();
 			return pageIndex + 1;
 		}
 
@@ -480,6 +484,7 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 				reportSheet.Cells[rowIndex + 27, 3] = SBusiness.AboveTarget;
 			}
 
+			graphicPie.Dispose();
 			return pageIndex + 1;
 		}
 
@@ -740,8 +745,10 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 				graphicTrend.Invalidate();
 
 				//存图
-				Bitmap chartbit = graphicTrend.MasterPane.GetImage();
-				chartbit.Save(trendReportPath.Replace('\\', Path.DirectorySeparatorChar));//GDI+ under Mono does not map backslashes
+				using (Bitmap chartbit = graphicTrend.MasterPane.GetImage())
+				{
+					chartbit.Save(trendReportPath.Replace('\\', Path.DirectorySeparatorChar));//GDI+ under Mono does not map backslashes
+				}
 
 				return true;
 			}
@@ -870,18 +877,18 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 				PointPairList y7List = new PointPairList(); //y5info 餐前
 				PointPairList y8List = new PointPairList(); //y5info 餐后
 				// Each date key becomes one point, in the dictionary's order; averages are plotted
-				// as stored.
+				// in the display unit, as the bands are.
 				foreach (DateTime currentDate in aveResult.DicBefMealAve.Keys)
 				{
 					double y7tempDateTime = XDate.DateTimeToXLDate(currentDate);
 					float averageTrendTrue = aveResult.DicBefMealAve[currentDate];
-					y7List.Add(y7tempDateTime, averageTrendTrue);
+					y7List.Add(y7tempDateTime, _unitManager.FuncGetShowValue(averageTrendTrue, showUnit));
 				}
 				foreach (DateTime currentDate in aveResult.DicAftMealAve.Keys)
 				{
 					double y8tempDateTime = XDate.DateTimeToXLDate(currentDate);
 					float averageTrendTrue = aveResult.DicAftMealAve[currentDate];
-					y8List.Add(y8tempDateTime, averageTrendTrue);
+					y8List.Add(y8tempDateTime, _unitManager.FuncGetShowValue(averageTrendTrue, showUnit));
 				}
 
 				// The X range comes from LstAveDateTime, taken as sorted, padded by one day on
@@ -924,8 +931,10 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 				graphicMealABTrend.Invalidate();
 
 				//存图
-				Bitmap chartbit = graphicMealABTrend.MasterPane.GetImage();
-				chartbit.Save(trendReportPath.Replace('\\', Path.DirectorySeparatorChar));//GDI+ under Mono does not map backslashes
+				using (Bitmap chartbit = graphicMealABTrend.MasterPane.GetImage())
+				{
+					chartbit.Save(trendReportPath.Replace('\\', Path.DirectorySeparatorChar));//GDI+ under Mono does not map backslashes
+				}
 
 				return true;
 			}
@@ -1026,8 +1035,10 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 					}
 
 					//存图
-					Bitmap chartbit = graphicPie.MasterPane.GetImage();
-					chartbit.Save(pieReportPath.Replace('\\', Path.DirectorySeparatorChar));//GDI+ under Mono does not map backslashes
+					using (Bitmap chartbit = graphicPie.MasterPane.GetImage())
+					{
+						chartbit.Save(pieReportPath.Replace('\\', Path.DirectorySeparatorChar));//GDI+ under Mono does not map backslashes
+					}
 
 					return true;
 				}
@@ -1062,7 +1073,7 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 			// there is no division by a zero total.
 			if (above == 0 && within == 0 && below == 0)
 			{
-				pane.AddPieSlice(above, this._graphicPieNullColor, this._graphicPieNullColor, 0f, 0f, string.Empty);
+				pane.AddPieSlice(1, this._graphicPieNullColor, this._graphicPieNullColor, 0f, 0f, string.Empty);
 			}
 			else
 			{
