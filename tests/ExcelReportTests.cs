@@ -60,12 +60,13 @@ namespace JALMELIO.Tests
                 Assert.Null(cell(7, 4));
                 // Pages 2 and 3 hold the trend charts at their 7th row; the unchecked pie page is left
                 // out, so page 4 is the statistics.
-                int[] chartRows = ((HSSFPatriarch)sheet.DrawingPatriarch).Children.OfType<HSSFPicture>()
+                HSSFPicture[] pictures = ((HSSFPatriarch)sheet.DrawingPatriarch).Children.OfType<HSSFPicture>().ToArray();
+                int[] chartRows = pictures
                     .Select(p => ((HSSFClientAnchor)p.Anchor).Row1).Where(r => r % 54 == 6).OrderBy(r => r).ToArray();
                 Assert.Equal(new[] { 60, 114 }, chartRows);
                 // The meal averages are drawn in the report's unit: the day's before-meal average,
                 // 7.5 mmol/L, is a red point inside the chart.
-                HSSFPicture meal = ((HSSFPatriarch)sheet.DrawingPatriarch).Children.OfType<HSSFPicture>().First(p => ((HSSFClientAnchor)p.Anchor).Row1 == 114);
+                HSSFPicture meal = pictures.First(p => ((HSSFClientAnchor)p.Anchor).Row1 == 114);
                 using (Bitmap chart = new Bitmap(new MemoryStream(meal.PictureData.Data)))
                 {
                     Assert.Contains(Enumerable.Range(0, chart.Width * chart.Height), i => chart.GetPixel(i % chart.Width, i / chart.Width).ToArgb() == Color.Red.ToArgb());

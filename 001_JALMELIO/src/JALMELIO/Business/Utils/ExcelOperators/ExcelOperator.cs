@@ -179,7 +179,6 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 			}
 			finally
 			{
-				oXL.DisplayAlerts = false;
 				oXL.Quit();
 			}
 
