@@ -87,15 +87,15 @@ namespace Shell
                 return;
             // Files that exist only in the update and had no earlier copy are not removed here;
             // they stay in AppPath after a restore.
-            foreach (System.IO.FileInfo oUpdateFile in BackupDirectory.GetFiles())
-                oUpdateFile.CopyTo(AppPath + oUpdateFile.Name, true);
+            foreach (System.IO.FileInfo oBackupFile in BackupDirectory.GetFiles())
+                oBackupFile.CopyTo(AppPath + oBackupFile.Name, true);
             foreach (DirectoryInfo oBackupDirectory in BackupDirectory.GetDirectories())
             {
                 System.IO.DirectoryInfo oAppDirectory = new System.IO.DirectoryInfo(AppPath + oBackupDirectory.Name);
                 if (!oAppDirectory.Exists)
                     oAppDirectory.Create();
-                foreach (System.IO.FileInfo oUpdateFile in oBackupDirectory.GetFiles())
-                    oUpdateFile.CopyTo(AppPath + oBackupDirectory.Name + "\\" + oUpdateFile.Name, true);
+                foreach (System.IO.FileInfo oBackupFile in oBackupDirectory.GetFiles())
+                    oBackupFile.CopyTo(AppPath + oBackupDirectory.Name + "\\" + oBackupFile.Name, true);
             }
             BackupDirectory.Delete(true);
         }
