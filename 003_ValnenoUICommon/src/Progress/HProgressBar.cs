@@ -243,7 +243,7 @@ namespace Valneno.UI.Common.Progress
 			{
 				DrawBackground(graphics);              //绘制背景
 
-                DrawBroder3D(graphics);              //绘制三维边框
+                DrawBorder3D(graphics);              //绘制三维边框
 			}
 			
 			catch (Exception ex)
@@ -252,7 +252,7 @@ namespace Valneno.UI.Common.Progress
 			}
 		}
 
-		private void DrawBroder3D(Graphics g)
+		private void DrawBorder3D(Graphics g)
 		{
             // The border sits inside a PensWidth + 1 inset, so fills start at that offset to avoid
             // covering it.

@@ -188,13 +188,13 @@ namespace Valneno.UI.Common.Shape2
             }
         }
 
-        public virtual void OnMouseLever(MouseEventArgs e)
+        public virtual void OnMouseLeave(MouseEventArgs e)
         {
             if (children != null)
             {
                 foreach (BaseShape shape in children)
                 {
-                    shape.OnMouseLever(e);
+                    shape.OnMouseLeave(e);
                 }
             }
         }

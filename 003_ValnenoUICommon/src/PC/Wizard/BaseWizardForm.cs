@@ -230,9 +230,9 @@ namespace Valneno.UI.Common.PC.Wizard
 			this.Exit(true);
 		}
 
-		private void Msg(object obi)
+		private void Msg(object message)
 		{
-			MessageBox.Show(obi.ToString(),
+			MessageBox.Show(message.ToString(),
 											Resources.SystemPrompt,
 											MessageBoxButtons.OK,
 											MessageBoxIcon.Asterisk);
