@@ -1,4 +1,5 @@
 using System;
+using JALMELIO.Business.Commons;
 using Valneno.Communication.Manager;
 using Valneno.Instruments;
 using Valneno.Xml;
@@ -22,38 +23,38 @@ namespace JALMELIO.Business.Communications
                 pipe.impBus = "Valneno.Communication.Buses.SPCommBus";
                 pipe.impProtocol = "Valneno.Business.Communications.XTMeters.XTMeterProtocol";
 
-                Property pipe1 = new Property("Valneno.Communication.Buses.SPCommBus", "LinkConfig");
-                pipe1.SetProperty(Valneno.Communication.Buses.CommBus.PropertyName_Port, pipeId);
-                pipe1.SetProperty(Valneno.Communication.Buses.CommBus.PropertyName_Baud, "9600");
+                Property linkConfig = new Property("Valneno.Communication.Buses.SPCommBus", "LinkConfig");
+                linkConfig.SetProperty(Valneno.Communication.Buses.CommBus.PropertyName_Port, pipeId);
+                linkConfig.SetProperty(Valneno.Communication.Buses.CommBus.PropertyName_Baud, "9600");
 
-                Property pipe2 = new Property("Valneno.Business.Communications.XTMeters.XTMeterProtocol", "Protocol");
+                Property protocolConfig = new Property("Valneno.Business.Communications.XTMeters.XTMeterProtocol", "Protocol");
 
-                Property pipe2_1 = new Property("Valneno.Communication.Ports.ValnenoPorts.ValnenoRouterPort", "Valneno.Communication.Ports.ValnenoPorts.ValnenoRouterPort");
-                pipe2_1.SetProperty("address", "0x20");
-                Property pipe2_2 = new Property("Valneno.Communication.Ports.SyncPorts.SyncPort", "Valneno.Communication.Ports.SyncPorts.SyncPort");
-                pipe2_2.SetProperty(Valneno.Communication.Ports.SyncPorts.SyncPort.PropertyName_Timeout, 3000.ToString());
-                pipe2_2.SetProperty(Valneno.Communication.Ports.SyncPorts.SyncPort.PropertyName_TryTimes, 1.ToString());
-                pipe2_2.SetProperty(Valneno.Communication.Ports.SyncPorts.SyncPort.PropertyName_Unique, "True");
+                Property routerPortConfig = new Property("Valneno.Communication.Ports.ValnenoPorts.ValnenoRouterPort", "Valneno.Communication.Ports.ValnenoPorts.ValnenoRouterPort");
+                routerPortConfig.SetProperty("address", "0x20");
+                Property syncPortConfig = new Property("Valneno.Communication.Ports.SyncPorts.SyncPort", "Valneno.Communication.Ports.SyncPorts.SyncPort");
+                syncPortConfig.SetProperty(Valneno.Communication.Ports.SyncPorts.SyncPort.PropertyName_Timeout, 3000.ToString());
+                syncPortConfig.SetProperty(Valneno.Communication.Ports.SyncPorts.SyncPort.PropertyName_TryTimes, 1.ToString());
+                syncPortConfig.SetProperty(Valneno.Communication.Ports.SyncPorts.SyncPort.PropertyName_Unique, "True");
 
-                Property pipe2_3 = new Property("Valneno.Communication.Commands.CommandPort", "Valneno.Communication.Commands.CommandPort");
-                pipe2_3.SetProperty("convert", "Valneno.Communication.Converter.BracketDataConverter");
-                pipe2_3.SetProperty("manager", "Valneno.Communication.Commands.Config.CommandManager");
+                Property commandPortConfig = new Property("Valneno.Communication.Commands.CommandPort", "Valneno.Communication.Commands.CommandPort");
+                commandPortConfig.SetProperty("convert", "Valneno.Communication.Converter.BracketDataConverter");
+                commandPortConfig.SetProperty("manager", "Valneno.Communication.Commands.Config.CommandManager");
                 
-                Property pipe3 = new Property("Receiver", "Receiver", "JALMELIO.Business.Runtimes.Runtimer");
+                Property receiverConfig = new Property("Receiver", "Receiver", "JALMELIO.Business.Runtimes.Runtimer");
 
 
-                pipe2.AddProperty(pipe2_1);
-                pipe2.AddProperty(pipe2_2);
-                pipe2.AddProperty(pipe2_3);
-                pipe2.AddProperty(pipe3);
-                pipe.AddProperty(pipe1);
-                pipe.AddProperty(pipe2);
+                protocolConfig.AddProperty(routerPortConfig);
+                protocolConfig.AddProperty(syncPortConfig);
+                protocolConfig.AddProperty(commandPortConfig);
+                protocolConfig.AddProperty(receiverConfig);
+                pipe.AddProperty(linkConfig);
+                pipe.AddProperty(protocolConfig);
 
 
                 portManager.AddPipe(pipe, false);
 
                 //增加仪器对象
-                String instId = "XTInst" + pipe.id;
+                String instId = Consts.XTInst + pipe.id;
 
 
                 //为该设备，自动创建一个仪器对象。
