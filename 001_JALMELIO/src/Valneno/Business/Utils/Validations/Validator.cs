@@ -44,10 +44,9 @@ namespace Valneno.Business.Utils.Validations
         public static void ValidateInteger(Control control, string fieldName, int min, int max)
         {
             string text = control.Text.Trim();
-            string str1 = JALMELIO.Business.SBusiness.ZCantBeNull;
             if (text == string.Empty)
             {
-                throw new ValidationException(control, fieldName + str1);
+                throw new ValidationException(control, fieldName + JALMELIO.Business.SBusiness.ZCantBeNull);
             }
             int integer = 0;
             try
@@ -71,15 +70,14 @@ namespace Valneno.Business.Utils.Validations
         public static void ValidateFloat(Control control, string fieldName, float min, float max)
         {
             string text = control.Text.Trim();
-            string str1 = JALMELIO.Business.SBusiness.ZCantBeNull;
             if (text == string.Empty)
             {
-                throw new ValidationException(control, fieldName + str1);
+                throw new ValidationException(control, fieldName + JALMELIO.Business.SBusiness.ZCantBeNull);
             }
-            float integer = 0f;
+            float number = 0f;
             try
             {
-                integer = float.Parse(text);
+                number = float.Parse(text);
             }
             catch (FormatException)
             {
@@ -89,7 +87,7 @@ namespace Valneno.Business.Utils.Validations
             {
                 throw new ValidationException(control, fieldName + ERROR_FLOAT_OVERFLOW);
             }
-            if (integer > max || integer < min)
+            if (number > max || number < min)
             {
                 throw new ValidationException(control, fieldName + string.Format(ERROR_FLOAT_SHOULD_BETWEEN, min, max));
             }
@@ -98,15 +96,14 @@ namespace Valneno.Business.Utils.Validations
         public static void ValidateFloatLOpenRClose(Control control, string fieldName, float min, float max)
         {
             string text = control.Text.Trim();
-            string str1 = JALMELIO.Business.SBusiness.ZCantBeNull;
             if (text == string.Empty)
             {
-                throw new ValidationException(control, fieldName + str1);
+                throw new ValidationException(control, fieldName + JALMELIO.Business.SBusiness.ZCantBeNull);
             }
-            float integer = 0f;
+            float number = 0f;
             try
             {
-                integer = float.Parse(text);
+                number = float.Parse(text);
             }
             catch (FormatException)
             {
@@ -116,7 +113,7 @@ namespace Valneno.Business.Utils.Validations
             {
                 throw new ValidationException(control, fieldName + ERROR_FLOAT_OVERFLOW);
             }
-            if (integer > max || integer <= min ) 
+            if (number > max || number <= min ) 
             {
                 throw new ValidationException(control, fieldName + string.Format(ERROR_FLOAT_SHOULD_BETWEENLOPENRCLOSE, min, max));
             }
@@ -124,15 +121,14 @@ namespace Valneno.Business.Utils.Validations
         public static void ValidateFloatOpen(Control control, string fieldName, float min, float max)
         {
             string text = control.Text.Trim();
-            string str1 = JALMELIO.Business.SBusiness.ZCantBeNull;
             if (text == string.Empty)
             {
-                throw new ValidationException(control, fieldName + str1);
+                throw new ValidationException(control, fieldName + JALMELIO.Business.SBusiness.ZCantBeNull);
             }
-            float integer = 0f;
+            float number = 0f;
             try
             {
-                integer = float.Parse(text);
+                number = float.Parse(text);
             }
             catch (FormatException)
             {
@@ -142,7 +138,7 @@ namespace Valneno.Business.Utils.Validations
             {
                 throw new ValidationException(control, fieldName + ERROR_FLOAT_OVERFLOW);
             }
-            if (integer >= max || integer <= min)
+            if (number >= max || number <= min)
             {
                 throw new ValidationException(control, fieldName + string.Format(ERROR_FLOAT_SHOULD_BETWEEN, min, max));
             }
@@ -150,15 +146,14 @@ namespace Valneno.Business.Utils.Validations
 
         public static void ValidateFloat(string text, string fieldName, float min, float max)
         {
-            string str1 = JALMELIO.Business.SBusiness.ZCantBeNull;
             if (text == string.Empty)
             {
-                throw new ValidationException(null, fieldName + str1);
+                throw new ValidationException(null, fieldName + JALMELIO.Business.SBusiness.ZCantBeNull);
             }
-            float integer = 0f;
+            float number = 0f;
             try
             {
-                integer = float.Parse(text);
+                number = float.Parse(text);
             }
             catch (FormatException)
             {
@@ -168,7 +163,7 @@ namespace Valneno.Business.Utils.Validations
             {
                 throw new ValidationException(null, fieldName + ERROR_FLOAT_OVERFLOW);
             }
-            if (integer > max || integer < min)
+            if (number > max || number < min)
             {
                 throw new ValidationException(null, fieldName + string.Format(ERROR_FLOAT_SHOULD_BETWEEN, min, max));
             }
@@ -177,15 +172,14 @@ namespace Valneno.Business.Utils.Validations
         public static void ValidateDouble(Control control, string fieldName, double min, double max)
         {
             string text = control.Text.Trim();
-            string str1 = JALMELIO.Business.SBusiness.ZCantBeNull;
             if (text == string.Empty)
             {
-                throw new ValidationException(control, fieldName + str1);
+                throw new ValidationException(control, fieldName + JALMELIO.Business.SBusiness.ZCantBeNull);
             }
-            double integer = 0d;
+            double number = 0d;
             try
             {
-                integer = double.Parse(text);
+                number = double.Parse(text);
             }
             catch (FormatException)
             {
@@ -195,7 +189,7 @@ namespace Valneno.Business.Utils.Validations
             {
                 throw new ValidationException(control, fieldName + ERROR_DOUBLE_OVERFLOW);
             }
-            if (integer > max || integer < min)
+            if (number > max || number < min)
             {
                 throw new ValidationException(control, fieldName + string.Format(ERROR_DOUBLE_SHOULD_BETWEEN, min, max));
             }
@@ -204,15 +198,14 @@ namespace Valneno.Business.Utils.Validations
         public static void ValidateByte(Control control, string fieldName, byte min, byte max)
         {
             string text = control.Text.Trim();
-            string str1 = JALMELIO.Business.SBusiness.ZCantBeNull;
             if (text == string.Empty)
             {
-                throw new ValidationException(control, fieldName + str1);
+                throw new ValidationException(control, fieldName + JALMELIO.Business.SBusiness.ZCantBeNull);
             }
-            byte integer = 0;
+            byte number = 0;
             try
             {
-                integer = StringUtil.ParseByte(text);
+                number = StringUtil.ParseByte(text);
             }
             catch (FormatException)
             {
@@ -222,7 +215,7 @@ namespace Valneno.Business.Utils.Validations
             {
                 throw new ValidationException(control, fieldName + ERROR_BYTE_OVERFLOW);
             }
-            if (integer > max || integer < min)
+            if (number > max || number < min)
             {
                 throw new ValidationException(control, fieldName + string.Format(ERROR_BYTE_SHOULD_BETWEEN, min, max));
             }
@@ -231,10 +224,9 @@ namespace Valneno.Business.Utils.Validations
         public static void ValidateString(Control control, string fieldName, int length)
         {
             string text = control.Text.Trim();
-            string str1 = JALMELIO.Business.SBusiness.ZCantBeNull;
             if (text == string.Empty)
             {
-                throw new ValidationException(control, fieldName + str1);
+                throw new ValidationException(control, fieldName + JALMELIO.Business.SBusiness.ZCantBeNull);
             }
             if (length != text.Length)
             {
@@ -245,10 +237,9 @@ namespace Valneno.Business.Utils.Validations
         public static void ValidateString(Control control, string fieldName, int minLength, int maxLength)
         {
             string text = control.Text.Trim();
-            string str1 = JALMELIO.Business.SBusiness.ZCantBeNull;
             if (text == string.Empty)
             {
-                throw new ValidationException(control, fieldName + str1);
+                throw new ValidationException(control, fieldName + JALMELIO.Business.SBusiness.ZCantBeNull);
             }
             int length = text.Length;
             if (length < minLength || length > maxLength)
