@@ -32,8 +32,7 @@ namespace Valneno.Business.Communications
             // Read commands follow the pattern send Cmd_R_*, then parse with the matching Cmd_RR_*
             // parser.
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_X11Values());
-            X11Values x11Values = recvCommandParser.Cmd_RR_X11Values(recvCommand);
-            return x11Values;
+            return recvCommandParser.Cmd_RR_X11Values(recvCommand);
         }
 
         public bool Cmd_SYNC_W_X11Values(string instrumentId, X11Values X11Values)
@@ -51,8 +50,7 @@ namespace Valneno.Business.Communications
         public X22HistoryValues Cmd_SYNC_R_X22HistoryValues(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_X22HistoryValues());
-            X22HistoryValues X22HistoryValues = recvCommandParser.Cmd_RR_X22HistoryValues(recvCommand);
-            return X22HistoryValues;
+            return recvCommandParser.Cmd_RR_X22HistoryValues(recvCommand);
         }
 
         public bool Cmd_SYNC_W_X22HistoryValues(string instrumentId, X22HistoryValues X22HistoryValues)
@@ -64,8 +62,7 @@ namespace Valneno.Business.Communications
         public X33TemperatureAndVoltage Cmd_SYNC_R_X33TemperatureAndVoltage(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_X33TemperatureAndVoltage());
-            X33TemperatureAndVoltage X33TemperatureAndVoltage = recvCommandParser.Cmd_RR_X33TemperatureAndVoltage(recvCommand);
-            return X33TemperatureAndVoltage;
+            return recvCommandParser.Cmd_RR_X33TemperatureAndVoltage(recvCommand);
         }
 
         public bool Cmd_SYNC_W_X33TemperatureAndVoltage(string instrumentId, X33TemperatureAndVoltage X33TemperatureAndVoltage)
@@ -77,8 +74,7 @@ namespace Valneno.Business.Communications
         public X44TimeInfo Cmd_SYNC_R_X44TimeInfo(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_X44TimeInfo());
-            X44TimeInfo X44TimeInfo = recvCommandParser.Cmd_RR_X44TimeInfo(recvCommand);
-            return X44TimeInfo;
+            return recvCommandParser.Cmd_RR_X44TimeInfo(recvCommand);
         }
 
         public bool Cmd_SYNC_W_X44TimeInfo(string instrumentId, X44TimeInfo X44TimeInfo)
@@ -94,8 +90,7 @@ namespace Valneno.Business.Communications
         public X55DeleteHistory Cmd_SYNC_R_X55DeleteHistory(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_X55DeleteHistory());
-            X55DeleteHistory X55DeleteHistory = recvCommandParser.Cmd_RR_X55DeleteHistory(recvCommand);
-            return X55DeleteHistory;
+            return recvCommandParser.Cmd_RR_X55DeleteHistory(recvCommand);
         }
 
         public bool Cmd_SYNC_W_X55DeleteHistory(string instrumentId, X55DeleteHistory X55DeleteHistory)
@@ -107,8 +102,7 @@ namespace Valneno.Business.Communications
         public X66MCUVersion Cmd_SYNC_R_X66MCUVersion(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_X66MCUVersion());
-            X66MCUVersion X66MCUVersion = recvCommandParser.Cmd_RR_X66MCUVersion(recvCommand);
-            return X66MCUVersion;
+            return recvCommandParser.Cmd_RR_X66MCUVersion(recvCommand);
         }
 
         public bool Cmd_SYNC_W_X66MCUVersion(string instrumentId, X66MCUVersion X66MCUVersion)
@@ -120,8 +114,7 @@ namespace Valneno.Business.Communications
         public X77MCUSN Cmd_SYNC_R_X77MCUSN(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_X77MCUSN());
-            X77MCUSN X77MCUSN = recvCommandParser.Cmd_RR_X77MCUSN(recvCommand);
-            return X77MCUSN;
+            return recvCommandParser.Cmd_RR_X77MCUSN(recvCommand);
         }
 
         public bool Cmd_SYNC_W_X77MCUSN(string instrumentId, X77MCUSN X77MCUSN)
@@ -133,8 +126,7 @@ namespace Valneno.Business.Communications
         public X78PCBASN Cmd_SYNC_R_X78PCBASN(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_X78PCBASN());
-            X78PCBASN X78PCBASN = recvCommandParser.Cmd_RR_X78PCBASN(recvCommand);
-            return X78PCBASN;
+            return recvCommandParser.Cmd_RR_X78PCBASN(recvCommand);
         }
 
         public bool Cmd_SYNC_W_X78PCBASN(string instrumentId, X78PCBASN X78PCBASN)
@@ -146,8 +138,7 @@ namespace Valneno.Business.Communications
         public X88Hypo Cmd_SYNC_R_X88Hypo(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_X88Hypo());
-            X88Hypo X88Hypo = recvCommandParser.Cmd_RR_X88Hypo(recvCommand);
-            return X88Hypo;
+            return recvCommandParser.Cmd_RR_X88Hypo(recvCommand);
         }
 
         public bool Cmd_SYNC_W_X88Hypo(string instrumentId, X88Hypo X88Hypo)
@@ -159,8 +150,7 @@ namespace Valneno.Business.Communications
         public X99OperateModel Cmd_SYNC_R_X99OperateModel(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_X99OperateModel());
-            X99OperateModel X99OperateModel = recvCommandParser.Cmd_RR_X99OperateModel(recvCommand);
-            return X99OperateModel;
+            return recvCommandParser.Cmd_RR_X99OperateModel(recvCommand);
         }
 
         public bool Cmd_SYNC_W_X99OperateModel(string instrumentId, X99OperateModel X99OperateModel)
@@ -172,8 +162,7 @@ namespace Valneno.Business.Communications
         public XAAConcUnit Cmd_SYNC_R_XAAConcUnit(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_XAAConcUnit());
-            XAAConcUnit XAAConcUnit = recvCommandParser.Cmd_RR_XAAConcUnit(recvCommand);
-            return XAAConcUnit;
+            return recvCommandParser.Cmd_RR_XAAConcUnit(recvCommand);
         }
 
         public bool Cmd_SYNC_W_XAAConcUnit(string instrumentId, XAAConcUnit XAAConcUnit)
@@ -185,8 +174,7 @@ namespace Valneno.Business.Communications
         public XBBbuttonInfo Cmd_SYNC_R_XBBbuttonInfo(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_XBBbuttonInfo());
-            XBBbuttonInfo XBBbuttonInfo = recvCommandParser.Cmd_RR_XBBbuttonInfo(recvCommand);
-            return XBBbuttonInfo;
+            return recvCommandParser.Cmd_RR_XBBbuttonInfo(recvCommand);
         }
 
 
@@ -208,8 +196,7 @@ namespace Valneno.Business.Communications
         public XDDCustomHistory Cmd_SYNC_R_XDDCustomHistory(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_XDDCustomHistory());
-            XDDCustomHistory XDDCustomHistory = recvCommandParser.Cmd_RR_XDDCustomHistory(recvCommand);
-            return XDDCustomHistory;
+            return recvCommandParser.Cmd_RR_XDDCustomHistory(recvCommand);
         }
 
         public bool Cmd_SYNC_W_XDDCustomHistory(string instrumentId, XDDCustomHistory XDDCustomHistory)
@@ -234,8 +221,7 @@ namespace Valneno.Business.Communications
         public XB1DateModel Cmd_SYNC_R_XB1DateModel(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_XB1DateModel());
-            XB1DateModel XB1DateModel = recvCommandParser.Cmd_RR_XB1DateModel(recvCommand);
-            return XB1DateModel;
+            return recvCommandParser.Cmd_RR_XB1DateModel(recvCommand);
         }
 
         public bool Cmd_SYNC_W_XB1DateModel(string instrumentId, XB1DateModel XB1DateModel)
@@ -247,8 +233,7 @@ namespace Valneno.Business.Communications
         public XB2HypoModel Cmd_SYNC_R_XB2HypoModel(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_XB2HypoModel());
-            XB2HypoModel XB2HypoModel = recvCommandParser.Cmd_RR_XB2HypoModel(recvCommand);
-            return XB2HypoModel;
+            return recvCommandParser.Cmd_RR_XB2HypoModel(recvCommand);
         }
 
         public bool Cmd_SYNC_W_XB2HypoModel(string instrumentId, XB2HypoModel XB2HypoModel)
@@ -260,8 +245,7 @@ namespace Valneno.Business.Communications
         public XB3KETONEModel Cmd_SYNC_R_XB3KETONEModel(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_XB3KETONEModel());
-            XB3KETONEModel XB3KETONEModel = recvCommandParser.Cmd_RR_XB3KETONEModel(recvCommand);
-            return XB3KETONEModel;
+            return recvCommandParser.Cmd_RR_XB3KETONEModel(recvCommand);
         }
 
         public bool Cmd_SYNC_W_XB3KETONEModel(string instrumentId, XB3KETONEModel XB3KETONEModel)
@@ -273,8 +257,7 @@ namespace Valneno.Business.Communications
         public XB4AClock Cmd_SYNC_R_XB4AClock(string instrumentId)
         {
             RecvCommand recvCommand = (RecvCommand)this.portManager.Send(instrumentId, this.sendCommandParser.Cmd_R_XB4AClock());
-            XB4AClock XB4AClock = recvCommandParser.Cmd_RR_XB4AClock(recvCommand);
-            return XB4AClock;
+            return recvCommandParser.Cmd_RR_XB4AClock(recvCommand);
         }
 
         public bool Cmd_SYNC_W_XB4AClock(string instrumentId, XB4AClock XB4AClock)
