@@ -24,19 +24,14 @@ namespace JALMELIO.Business
 
         public static DataBaseConfig GetInstance()
         {
-            try
+            // The lock makes first creation happen once even when several threads call at the
+            // same time.
+            lock (_sync)
             {
-                // The lock makes first creation happen once even when several threads call at the
-                // same time.
-                System.Threading.Monitor.Enter(_sync);
                 if (_instance == null)
                 {
                     _instance = new DataBaseConfig();
                 }
-            }
-            finally
-            {
-                System.Threading.Monitor.Exit(_sync);
             }
             return _instance;
         }

@@ -5,11 +5,11 @@ namespace JALMELIO.Business
     public class SyncLocker
     {
         public SyncLocker() { }
-        static object _sycnObj = new object();
+        static object _syncObj = new object();
         static SyncLocker _instance;
         public static SyncLocker GetInstance()
         {
-            lock (_sycnObj)
+            lock (_syncObj)
             {
                 if (_instance == null)
                     _instance = new SyncLocker();

@@ -13,8 +13,7 @@ namespace JALMELIO.Business.Commons
             float sum = 0;
             foreach (float v in Valist)
             {
-                float tmpV = v;
-                sum += tmpV;
+                sum += v;
             }
             float avg = sum / Valist.Count;
             return avg;
@@ -30,8 +29,7 @@ namespace JALMELIO.Business.Commons
             float sst = 0;
             foreach (float v in ValList)
             {
-                float tmp = v;
-                sst += ((tmp - avg) * (tmp - avg));
+                sst += ((v - avg) * (v - avg));
             }
             float stdev = (float)Math.Sqrt(sst / (ValList.Count - 1));
             return stdev;
@@ -48,9 +46,9 @@ namespace JALMELIO.Business.Commons
             {
                 for (int i = 0; i < Valist.Count; i++)
                 {
-                    if (min > (float)Valist[i])
+                    if (min > Valist[i])
                     {
-                        min = (float)Valist[i];
+                        min = Valist[i];
                     }
                 }
             }
@@ -67,9 +65,9 @@ namespace JALMELIO.Business.Commons
             {
                 for (int i = 0; i < Valist.Count; i++)
                 {
-                    if (max < (float)Valist[i])
+                    if (max < Valist[i])
                     {
-                        max = (float)Valist[i];
+                        max = Valist[i];
                     }
                 }
             }
@@ -80,7 +78,7 @@ namespace JALMELIO.Business.Commons
             int count = 0;
             for (int i = 0; i < Valist.Count; i++)
             {
-                if ((float)Valist[i] > Hyper)
+                if (Valist[i] > Hyper)
                 {
                     count ++;
                 }
@@ -92,7 +90,7 @@ namespace JALMELIO.Business.Commons
             int count = 0;
             for (int i = 0; i < Valist.Count; i++)
             {
-                if ((float)Valist[i] < Hypo)
+                if (Valist[i] < Hypo)
                 {
                     count++;
                 }

@@ -149,13 +149,13 @@ namespace JALMELIO.Business.Doctors
             if (!LstPatientId.Contains(newId))
             {
                 strBuff = "INSERT INTO DoctorPatients VALUES(@doctorId,@patientId);";
-                using (SQLiteCommand tempCommandBuff3 = new SQLiteCommand(strBuff, DataBaseConfig.GetInstance().Conn))
+                using (SQLiteCommand tempCommandBuff = new SQLiteCommand(strBuff, DataBaseConfig.GetInstance().Conn))
                 {
-                    tempCommandBuff3.Parameters.AddWithValue("@doctorId", Id ?? string.Empty);
-                    tempCommandBuff3.Parameters.AddWithValue("@patientId", newId ?? string.Empty);
+                    tempCommandBuff.Parameters.AddWithValue("@doctorId", Id ?? string.Empty);
+                    tempCommandBuff.Parameters.AddWithValue("@patientId", newId ?? string.Empty);
                     try
                     {
-                        tempCommandBuff3.ExecuteNonQuery();
+                        tempCommandBuff.ExecuteNonQuery();
                         LstPatientId.Add(newId);
                     }
                     catch (System.Exception exp)

@@ -18,10 +18,9 @@ namespace JALMELIO.Business.Patients
                 if (patientResult.MeasureDT.Date != dtFirstDTInOneDay.Date)//逢第一个样本和换新分析天，增加新集合
                 {
                     dtFirstDTInOneDay = patientResult.MeasureDT.Date;
-                    OneDayMealABAverageResult tempOneDayMealABAverageResult = new OneDayMealABAverageResult();
-                    lstOneDayAverageResult.Add(tempOneDayMealABAverageResult);
-                    tempOneDayMealABAverageResult.LstPatientResult.Add(patientResult);
-                    oneDayMealABAverageResult = tempOneDayMealABAverageResult;
+                    oneDayMealABAverageResult = new OneDayMealABAverageResult();
+                    lstOneDayAverageResult.Add(oneDayMealABAverageResult);
+                    oneDayMealABAverageResult.LstPatientResult.Add(patientResult);
                 }
                 else
                 {
@@ -166,8 +165,7 @@ namespace JALMELIO.Business.Patients
                 return new DateTime(1900, 1, 1);
             }
             PatientResult patientResult = _lstPatientResult[0];
-            DateTime rt = patientResult.MeasureDT.Date;
-            return rt;
+            return patientResult.MeasureDT.Date;
         }
     }
 }

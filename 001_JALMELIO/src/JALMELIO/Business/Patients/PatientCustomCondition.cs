@@ -216,23 +216,23 @@ namespace JALMELIO.Business.Patients
         {
             // The date part is dropped so a reading is compared against the meal times by time of
             // day alone.
-            DateTime dt1 = new DateTime(2000, 1, 1, dt.Hour, dt.Minute, 0);
+            DateTime timeOfDay = new DateTime(2000, 1, 1, dt.Hour, dt.Minute, 0);
 
             // Slots assume the boundaries rise from BefBreakfast to Night; if they do not, some
             // slots can never match and their readings fall through to Night.
-            if (dt1 >= BefBreakfast && dt1 < AftBreakfast)
+            if (timeOfDay >= BefBreakfast && timeOfDay < AftBreakfast)
                 return eTimeSlice.BefBreakfast;
-            if (dt1 >= AftBreakfast && dt1 < BefLunch)
+            if (timeOfDay >= AftBreakfast && timeOfDay < BefLunch)
                 return eTimeSlice.AftBreakfast;
 
-            if (dt1 >= BefLunch && dt1 < AftLunch)
+            if (timeOfDay >= BefLunch && timeOfDay < AftLunch)
                 return eTimeSlice.BefLunch;
-            if (dt1 >= AftLunch && dt1 < BefDinner)
+            if (timeOfDay >= AftLunch && timeOfDay < BefDinner)
                 return eTimeSlice.AftLunch;
 
-            if (dt1 >= BefDinner && dt1 < AftDinner)
+            if (timeOfDay >= BefDinner && timeOfDay < AftDinner)
                 return eTimeSlice.BefDinner;
-            if (dt1 >= AftDinner && dt1 < Night)
+            if (timeOfDay >= AftDinner && timeOfDay < Night)
                 return eTimeSlice.AftDinner;
 
             // Anything from Night through midnight up to BefBreakfast lands here, e.g. with Night

@@ -216,18 +216,18 @@ namespace JALMELIO.Business.Patients
                 // The table name is joined into the SQL text because it cannot be a parameter;
                 // column order must match the table's six columns.
                 string sql = @"INSERT INTO " + dbName + " VALUES(@measureDT,@bloodSugar,@enableInCalc,@isManualSetEnable,@isManualAdd,@comment);";
-                using (System.Data.SQLite.SQLiteCommand sQLiteCommand = new System.Data.SQLite.SQLiteCommand(sql, DataBaseConfig.GetInstance().Conn))
+                using (System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand(sql, DataBaseConfig.GetInstance().Conn))
                 {
                     // Date and number are stored as text in the invariant culture, so reading them
                     // back does not depend on the language chosen.
-                    sQLiteCommand.Parameters.AddWithValue("@measureDT", patientResult.MeasureDT.ToString(CultureInfo.InvariantCulture));
-                    sQLiteCommand.Parameters.AddWithValue("@bloodSugar", patientResult.BloodSugar.ToString(CultureInfo.InvariantCulture));
-                    sQLiteCommand.Parameters.AddWithValue("@enableInCalc", patientResult.EnableInCalc == true ? "1" : "0");
-                    sQLiteCommand.Parameters.AddWithValue("@isManualSetEnable", patientResult.IsManualSetEnable == true ? "1" : "0");
-                    sQLiteCommand.Parameters.AddWithValue("@isManualAdd", patientResult.IsManualAdd == true ? "1" : "0");
+                    command.Parameters.AddWithValue("@measureDT", patientResult.MeasureDT.ToString(CultureInfo.InvariantCulture));
+                    command.Parameters.AddWithValue("@bloodSugar", patientResult.BloodSugar.ToString(CultureInfo.InvariantCulture));
+                    command.Parameters.AddWithValue("@enableInCalc", patientResult.EnableInCalc == true ? "1" : "0");
+                    command.Parameters.AddWithValue("@isManualSetEnable", patientResult.IsManualSetEnable == true ? "1" : "0");
+                    command.Parameters.AddWithValue("@isManualAdd", patientResult.IsManualAdd == true ? "1" : "0");
                     // A null comment is stored as an empty string, never as NULL.
-                    sQLiteCommand.Parameters.AddWithValue("@comment", patientResult.Comment == null ? string.Empty : patientResult.Comment.ToString());
-                    sQLiteCommand.ExecuteNonQuery();
+                    command.Parameters.AddWithValue("@comment", patientResult.Comment == null ? string.Empty : patientResult.Comment);
+                    command.ExecuteNonQuery();
                 }
             }
             catch (Exception ex)
@@ -249,25 +249,25 @@ namespace JALMELIO.Business.Patients
                 // Every row is deleted before re-inserting; an error partway through the loop
                 // leaves the table holding only the rows written so far.
                 string sql = "DELETE FROM " + dbName + ";";
-                using (System.Data.SQLite.SQLiteCommand sQLiteCommand = new System.Data.SQLite.SQLiteCommand(sql, DataBaseConfig.GetInstance().Conn))
+                using (System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand(sql, DataBaseConfig.GetInstance().Conn))
                 {
-                    sQLiteCommand.ExecuteNonQuery();
+                    command.ExecuteNonQuery();
                 }
                 for (int i = 0; i < _lstPatientResult.Count; i++)
                 {
                     PatientResult patientResult = _lstPatientResult[i];
                     // One command per row with no enclosing transaction, so each insert is
                     // committed on its own.
-                    string sql1 = @"INSERT INTO " + dbName + " VALUES(@measureDT,@bloodSugar,@enableInCalc,@isManualSetEnable,@isManualAdd,@comment);";
-                    using (System.Data.SQLite.SQLiteCommand sQLiteCommand = new System.Data.SQLite.SQLiteCommand(sql1, DataBaseConfig.GetInstance().Conn))
+                    string insertSql = @"INSERT INTO " + dbName + " VALUES(@measureDT,@bloodSugar,@enableInCalc,@isManualSetEnable,@isManualAdd,@comment);";
+                    using (System.Data.SQLite.SQLiteCommand command = new System.Data.SQLite.SQLiteCommand(insertSql, DataBaseConfig.GetInstance().Conn))
                     {
-                        sQLiteCommand.Parameters.AddWithValue("@measureDT", patientResult.MeasureDT.ToString(CultureInfo.InvariantCulture));
-                        sQLiteCommand.Parameters.AddWithValue("@bloodSugar", patientResult.BloodSugar.ToString(CultureInfo.InvariantCulture));
-                        sQLiteCommand.Parameters.AddWithValue("@enableInCalc", patientResult.EnableInCalc == true ? "1" : "0");
-                        sQLiteCommand.Parameters.AddWithValue("@isManualSetEnable", patientResult.IsManualSetEnable == true ? "1" : "0");
-                        sQLiteCommand.Parameters.AddWithValue("@isManualAdd", patientResult.IsManualAdd == true ? "1" : "0");
-                        sQLiteCommand.Parameters.AddWithValue("@comment", patientResult.Comment == null ? string.Empty : patientResult.Comment.ToString());
-                        sQLiteCommand.ExecuteNonQuery();
+                        command.Parameters.AddWithValue("@measureDT", patientResult.MeasureDT.ToString(CultureInfo.InvariantCulture));
+                        command.Parameters.AddWithValue("@bloodSugar", patientResult.BloodSugar.ToString(CultureInfo.InvariantCulture));
+                        command.Parameters.AddWithValue("@enableInCalc", patientResult.EnableInCalc == true ? "1" : "0");
+                        command.Parameters.AddWithValue("@isManualSetEnable", patientResult.IsManualSetEnable == true ? "1" : "0");
+                        command.Parameters.AddWithValue("@isManualAdd", patientResult.IsManualAdd == true ? "1" : "0");
+                        command.Parameters.AddWithValue("@comment", patientResult.Comment == null ? string.Empty : patientResult.Comment);
+                        command.ExecuteNonQuery();
                     }
                 }
             }

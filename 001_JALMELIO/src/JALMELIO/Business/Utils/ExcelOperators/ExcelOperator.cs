@@ -210,7 +210,7 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 
 			//Logo
 			float logoTopIndex = GetRowIndexPixel(1, pageIndex);
-			string picPath = System.Windows.Forms.Application.StartupPath + "\\xlsTemp\\pic.png"; ;
+			string picPath = System.Windows.Forms.Application.StartupPath + "\\xlsTemp\\pic.png";
 			try
 			{
 				// Logo is placed 355 points from the left, 5 points below the top of the page's
@@ -729,15 +729,15 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 				graphicTrendPane.AddCurve("hypo", y5List, Color.Orange, SymbolType.None);
 				graphicTrendPane.AddCurve("hyper", y6List, Color.Orange, SymbolType.None);
 				// The white fill up to the lowest target limit hides everything below the bands.
-				LineItem y3Line = graphicTrendPane.AddCurve("1", y1List, Color.White, SymbolType.None);
-				LineItem y4Line = graphicTrendPane.AddCurve("2", y2List, y3Color, SymbolType.None);
-				LineItem y5Line = graphicTrendPane.AddCurve("3", y3List, y2Color, SymbolType.None);
-				LineItem y6Line = graphicTrendPane.AddCurve("4", y4List, y1Color, SymbolType.None);
+				LineItem y1Line = graphicTrendPane.AddCurve("1", y1List, Color.White, SymbolType.None);
+				LineItem y2Line = graphicTrendPane.AddCurve("2", y2List, y3Color, SymbolType.None);
+				LineItem y3Line = graphicTrendPane.AddCurve("3", y3List, y2Color, SymbolType.None);
+				LineItem y4Line = graphicTrendPane.AddCurve("4", y4List, y1Color, SymbolType.None);
 
-				y3Line.Line.Fill = new Fill(Color.White, Color.White, 90);
-				y4Line.Line.Fill = new Fill(y3Color, y3Color, 90);
-				y5Line.Line.Fill = new Fill(y2Color, y2Color, 90);
-				y6Line.Line.Fill = new Fill(y1Color, y1Color, 90);
+				y1Line.Line.Fill = new Fill(Color.White, Color.White, 90);
+				y2Line.Line.Fill = new Fill(y3Color, y3Color, 90);
+				y3Line.Line.Fill = new Fill(y2Color, y2Color, 90);
+				y4Line.Line.Fill = new Fill(y1Color, y1Color, 90);
 				// AxisChange has to run before GetImage so the scales reflect the new data and
 				// ranges.
 				graphicTrend.AxisChange();
@@ -880,14 +880,14 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 				foreach (DateTime currentDate in aveResult.DicBefMealAve.Keys)
 				{
 					double y7tempDateTime = XDate.DateTimeToXLDate(currentDate);
-					float averageTrendTrue = aveResult.DicBefMealAve[currentDate];
-					y7List.Add(y7tempDateTime, _unitManager.FuncGetShowValue(averageTrendTrue, showUnit));
+					float average = aveResult.DicBefMealAve[currentDate];
+					y7List.Add(y7tempDateTime, _unitManager.FuncGetShowValue(average, showUnit));
 				}
 				foreach (DateTime currentDate in aveResult.DicAftMealAve.Keys)
 				{
 					double y8tempDateTime = XDate.DateTimeToXLDate(currentDate);
-					float averageTrendTrue = aveResult.DicAftMealAve[currentDate];
-					y8List.Add(y8tempDateTime, _unitManager.FuncGetShowValue(averageTrendTrue, showUnit));
+					float average = aveResult.DicAftMealAve[currentDate];
+					y8List.Add(y8tempDateTime, _unitManager.FuncGetShowValue(average, showUnit));
 				}
 
 				// The X range comes from LstAveDateTime, taken as sorted, padded by one day on
@@ -917,15 +917,15 @@ namespace JALMELIO.Business.Utils.ExcelOperators
 				graphicMealABTrendPane.AddCurve("6", y8List, Color.Orchid, SymbolType.Circle);
 				graphicMealABTrendPane.AddCurve("hypo", y5List, Color.Orange, SymbolType.None);
 				graphicMealABTrendPane.AddCurve("hyper", y6List, Color.Orange, SymbolType.None);
-				LineItem y3Line = graphicMealABTrendPane.AddCurve("1", y1List, Color.White, SymbolType.None);
-				LineItem y4Line = graphicMealABTrendPane.AddCurve("2", y2List, y3Color, SymbolType.None);
-				LineItem y5Line = graphicMealABTrendPane.AddCurve("3", y3List, y2Color, SymbolType.None);
-				LineItem y6Line = graphicMealABTrendPane.AddCurve("4", y4List, y1Color, SymbolType.None);
+				LineItem y1Line = graphicMealABTrendPane.AddCurve("1", y1List, Color.White, SymbolType.None);
+				LineItem y2Line = graphicMealABTrendPane.AddCurve("2", y2List, y3Color, SymbolType.None);
+				LineItem y3Line = graphicMealABTrendPane.AddCurve("3", y3List, y2Color, SymbolType.None);
+				LineItem y4Line = graphicMealABTrendPane.AddCurve("4", y4List, y1Color, SymbolType.None);
 
-				y3Line.Line.Fill = new Fill(Color.White, Color.White, 90);
-				y4Line.Line.Fill = new Fill(y3Color, y3Color, 90);
-				y5Line.Line.Fill = new Fill(y2Color, y2Color, 90);
-				y6Line.Line.Fill = new Fill(y1Color, y1Color, 90);
+				y1Line.Line.Fill = new Fill(Color.White, Color.White, 90);
+				y2Line.Line.Fill = new Fill(y3Color, y3Color, 90);
+				y3Line.Line.Fill = new Fill(y2Color, y2Color, 90);
+				y4Line.Line.Fill = new Fill(y1Color, y1Color, 90);
 				graphicMealABTrend.AxisChange();
 				graphicMealABTrend.Invalidate();
 

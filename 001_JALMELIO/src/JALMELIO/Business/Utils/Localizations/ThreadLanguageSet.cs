@@ -15,42 +15,41 @@ namespace JALMELIO.Business.Utils.Localizations
         /// </summary>
         public Thread LanguageSet(Thread td)
         {
-            Thread td1 = td;
             // The stored value is compared with ESoftLanguage names, so it must match an enum name
             // exactly.
-            string l = VarConfig.GetValue("Language");
+            string language = VarConfig.GetValue("Language");
 
             // Both culture and UI culture are set, so number and date formatting change along with
             // the resources shown.
-            if (l == ESoftLanguage.Chinese.ToString())
+            if (language == ESoftLanguage.Chinese.ToString())
             {
-                td1.CurrentCulture = new CultureInfo("zh-cn");
-                td1.CurrentUICulture = new CultureInfo("zh-cn");
+                td.CurrentCulture = new CultureInfo("zh-cn");
+                td.CurrentUICulture = new CultureInfo("zh-cn");
             }
-            else if (l == ESoftLanguage.English.ToString())
+            else if (language == ESoftLanguage.English.ToString())
             {
-                td1.CurrentCulture = new CultureInfo("en-US");
-                td1.CurrentUICulture = new CultureInfo("en-US");
+                td.CurrentCulture = new CultureInfo("en-US");
+                td.CurrentUICulture = new CultureInfo("en-US");
             }
-            else if (l == ESoftLanguage.Poland.ToString())
+            else if (language == ESoftLanguage.Poland.ToString())
             {
-                td1.CurrentCulture = new CultureInfo("pl-PL");
-                td1.CurrentUICulture = new CultureInfo("pl-PL");
+                td.CurrentCulture = new CultureInfo("pl-PL");
+                td.CurrentUICulture = new CultureInfo("pl-PL");
             }
-            else if (l == ESoftLanguage.France.ToString())
+            else if (language == ESoftLanguage.France.ToString())
             {
-                td1.CurrentCulture = new CultureInfo("fr-FR");
-                td1.CurrentUICulture = new CultureInfo("fr-FR");
+                td.CurrentCulture = new CultureInfo("fr-FR");
+                td.CurrentUICulture = new CultureInfo("fr-FR");
             }
-            else if (l == ESoftLanguage.Italian.ToString())
+            else if (language == ESoftLanguage.Italian.ToString())
             {
-                td1.CurrentCulture = new CultureInfo("it-IT");
-                td1.CurrentUICulture = new CultureInfo("it-IT");
+                td.CurrentCulture = new CultureInfo("it-IT");
+                td.CurrentUICulture = new CultureInfo("it-IT");
             }
 
             // An unknown or missing language leaves the thread's cultures unchanged; the same
             // thread object is returned for chaining.
-            return td1;
+            return td;
         }
     }
 }
