@@ -1452,8 +1452,6 @@ namespace Valneno.UserInterface
                 FrmManualAddResult frm = new FrmManualAddResult();
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
-                    PatientResult pr = new PatientResult();
-
                     // The dialog's time and value go to the patient. Recalculating before the
                     // refresh makes the new reading appear in its meal slot.
                     patient.FuncManualAddResult(frm.DtTime, frm.Value);
@@ -1634,7 +1632,6 @@ namespace Valneno.UserInterface
         /// </summary>
         private void CreateTrend(float hypo, float hyper, float befMin, float befMax, float aftMin, float aftMax, List<PatientResult> results)
         {
-            Patient patient = PatientManager.GetInstance().CurPatient;
             UnitManager unitManager = UnitManager.GetInstance();
             string unit = unitManager.ShowUnit;
             if (unitManager.AutoUnit)
@@ -1675,13 +1672,13 @@ namespace Valneno.UserInterface
             // The band spans from the lowest of the two lower limits to the highest of the two
             // upper limits. curveColor1 colors its top part: blue when both upper limits are
             // equal, otherwise the color of the range that reaches higher.
-            float overlapLow = Math.Min(befMin, aftMin);
-            float overlapHigh = Math.Max(befMax, aftMax);
+            float bandLow = Math.Min(befMin, aftMin);
+            float bandHigh = Math.Max(befMax, aftMax);
             if (befMax == aftMax)
             {
                 curveColor1 = _graphicTrendOverlapColor;
             }
-            else if (overlapHigh == befMax)
+            else if (bandHigh == befMax)
             {
                 curveColor1 = _graphicTrendBefMealColor;
             }
@@ -1691,35 +1688,35 @@ namespace Valneno.UserInterface
             }
 
 
-            float beforeMealLow = 0;
-            float beforeMealHigh = 0;
+            float middleLow = 0;
+            float middleHigh = 0;
             // These two hold the intersection of the before-meal and after-meal ranges. When the
             // ranges do not overlap, low is greater than high, and the last branch below swaps
             // them to mark the gap between the ranges.
-            float afterMealLow = Math.Max(befMin, aftMin);
-            float afterMealHigh = Math.Min(befMax, aftMax);
+            float intersectLow = Math.Max(befMin, aftMin);
+            float intersectHigh = Math.Min(befMax, aftMax);
             // The before-meal range contains the after-meal range. The middle band is the overlap
             // (blue) and the bottom band takes the before-meal color.
-            if (overlapLow == befMin && overlapHigh == befMax)
+            if (bandLow == befMin && bandHigh == befMax)
             {
-                beforeMealLow = afterMealLow;
-                beforeMealHigh = afterMealHigh;
+                middleLow = intersectLow;
+                middleHigh = intersectHigh;
                 curveColor2 = _graphicTrendOverlapColor;
                 curveColor3 = _graphicTrendBefMealColor;
             }
-            else if (overlapLow == aftMin && overlapHigh == aftMax)
+            else if (bandLow == aftMin && bandHigh == aftMax)
             {
-                beforeMealLow = afterMealLow;
-                beforeMealHigh = afterMealHigh;
+                middleLow = intersectLow;
+                middleHigh = intersectHigh;
                 curveColor2 = _graphicTrendOverlapColor;
                 curveColor3 = _graphicTrendAftMealColor;
             }
-            else if (afterMealLow <= afterMealHigh)
+            else if (intersectLow <= intersectHigh)
             {
-                beforeMealLow = afterMealLow;
-                beforeMealHigh = afterMealHigh;
+                middleLow = intersectLow;
+                middleHigh = intersectHigh;
                 curveColor2 = _graphicTrendOverlapColor;
-                if (afterMealLow == befMin)
+                if (intersectLow == befMin)
                 {
                     curveColor3 = _graphicTrendAftMealColor;
                 }
@@ -1733,10 +1730,10 @@ namespace Valneno.UserInterface
                 // The ranges are disjoint, so the middle band is the white gap between them.
                 // Example: before 70–100, after 120–180 gives 70–100 yellow, 100–120 white and
                 // 120–180 green.
-                beforeMealLow = afterMealHigh;
-                beforeMealHigh = afterMealLow;
+                middleLow = intersectHigh;
+                middleHigh = intersectLow;
                 curveColor2 = Color.White;
-                if (afterMealHigh == befMax)
+                if (intersectHigh == befMax)
                 {
                     curveColor3 = _graphicTrendBefMealColor;
                 }
@@ -1746,14 +1743,14 @@ namespace Valneno.UserInterface
                 }
             }
 
-            PointPairList pList, pListo2, plist2, plist21, plistHypo, plistHyper, plistBlack;
-            pList = new PointPairList();
-            pListo2 = new PointPairList();
-            plist2 = new PointPairList();
-            plist21 = new PointPairList();
+            PointPairList plistBandLow, plistMiddleLow, plistMiddleHigh, plistBandHigh, plistHypo, plistHyper, plistReadings;
+            plistBandLow = new PointPairList();
+            plistMiddleLow = new PointPairList();
+            plistMiddleHigh = new PointPairList();
+            plistBandHigh = new PointPairList();
             plistHypo = new PointPairList();
             plistHyper = new PointPairList();
-            plistBlack = new PointPairList();
+            plistReadings = new PointPairList();
 
             int i;
             double x;
@@ -1765,7 +1762,7 @@ namespace Valneno.UserInterface
                 }
 
                 x = XDate.DateTimeToXLDate(results[i].MeasureDT);
-                plistBlack.Add(x, unitManager.FuncGetShowValue(results[i].BloodSugar, unit));
+                plistReadings.Add(x, unitManager.FuncGetShowValue(results[i].BloodSugar, unit));
             }
 
             // With no results the band, hypo and hyper lists stay empty and the x scale keeps its
@@ -1779,15 +1776,15 @@ namespace Valneno.UserInterface
                 double xMin = XDate.DateTimeToXLDate(dt.AddDays(-1));
                 double xMax = XDate.DateTimeToXLDate(results[results.Count - 1].MeasureDT.AddDays(1));
 
-                pList.Add(xMin, overlapLow);
-                pList.Add(xMax, overlapLow);
+                plistBandLow.Add(xMin, bandLow);
+                plistBandLow.Add(xMax, bandLow);
 
-                pListo2.Add(xMin, beforeMealLow);
-                pListo2.Add(xMax, beforeMealLow);
-                plist2.Add(xMin, beforeMealHigh);
-                plist2.Add(xMax, beforeMealHigh);
-                plist21.Add(xMin, overlapHigh);
-                plist21.Add(xMax, overlapHigh);
+                plistMiddleLow.Add(xMin, middleLow);
+                plistMiddleLow.Add(xMax, middleLow);
+                plistMiddleHigh.Add(xMin, middleHigh);
+                plistMiddleHigh.Add(xMax, middleHigh);
+                plistBandHigh.Add(xMin, bandHigh);
+                plistBandHigh.Add(xMax, bandHigh);
                 plistHypo.Add(xMin, hypo);
                 plistHypo.Add(xMax, hypo);
                 plistHyper.Add(xMin, hyper);
@@ -1799,22 +1796,22 @@ namespace Valneno.UserInterface
 
             // Order matters. ZedGraph draws earlier curves on top, so the points and the limit
             // lines come first. Each band curve is filled down to the axis, and the band below
-            // covers the one added after it: the white fill to overlapLow hides everything under
+            // covers the one added after it: the white fill to bandLow hides everything under
             // the range, and the later fills leave only the stripes between their heights visible.
-            LineItem myCurveBlack = pane.AddCurve("5", plistBlack, Color.Red, SymbolType.Circle);
-            LineItem myCurveRed = pane.AddCurve("hypo", plistHypo, Color.Orange, SymbolType.None);
-            LineItem myCurveRed2 = pane.AddCurve("hyper", plistHyper, Color.Orange, SymbolType.None);
-            LineItem myCurve = pane.AddCurve("1", pList, Color.White, SymbolType.None);
-            LineItem myCurveO2 = pane.AddCurve("2", pListo2, curveColor3, SymbolType.None);
-            LineItem myCurveD = pane.AddCurve("3", plist2, curveColor2, SymbolType.None);
-            LineItem myCurveB = pane.AddCurve("4", plist21, curveColor1, SymbolType.None);
+            pane.AddCurve("5", plistReadings, Color.Red, SymbolType.Circle);
+            pane.AddCurve("hypo", plistHypo, Color.Orange, SymbolType.None);
+            pane.AddCurve("hyper", plistHyper, Color.Orange, SymbolType.None);
+            LineItem myCurveBandLow = pane.AddCurve("1", plistBandLow, Color.White, SymbolType.None);
+            LineItem myCurveMiddleLow = pane.AddCurve("2", plistMiddleLow, curveColor3, SymbolType.None);
+            LineItem myCurveMiddleHigh = pane.AddCurve("3", plistMiddleHigh, curveColor2, SymbolType.None);
+            LineItem myCurveBandHigh = pane.AddCurve("4", plistBandHigh, curveColor1, SymbolType.None);
 
             // A 90-degree fill with the same start and end color is a solid fill under each
             // horizontal line, which turns the two-point lines into the colored bands.
-            myCurve.Line.Fill = new Fill(Color.White, Color.White, 90f);
-            myCurveO2.Line.Fill = new Fill(curveColor3, curveColor3, 90f);
-            myCurveD.Line.Fill = new Fill(curveColor2, curveColor2, 90f);
-            myCurveB.Line.Fill = new Fill(curveColor1, curveColor1, 90f);
+            myCurveBandLow.Line.Fill = new Fill(Color.White, Color.White, 90f);
+            myCurveMiddleLow.Line.Fill = new Fill(curveColor3, curveColor3, 90f);
+            myCurveMiddleHigh.Line.Fill = new Fill(curveColor2, curveColor2, 90f);
+            myCurveBandHigh.Line.Fill = new Fill(curveColor1, curveColor1, 90f);
 
             _graphicTrend.AxisChange();
             _graphicTrend.Invalidate();
@@ -1906,7 +1903,6 @@ namespace Valneno.UserInterface
         /// </summary>
         private void CreateMealABAveTrend(float hypo, float hyper, float befMin, float befMax, float aftMin, float aftMax, MealABAverageResult aveResult)
         {
-            Patient patient = PatientManager.GetInstance().CurPatient;
             UnitManager unitManager = UnitManager.GetInstance();
             string unit = unitManager.ShowUnit;
             if (unitManager.AutoUnit)
@@ -1939,13 +1935,13 @@ namespace Valneno.UserInterface
 
             Color curveColor1, curveColor2, curveColor3;
 
-            float overlapLow = Math.Min(befMin, aftMin);
-            float overlapHigh = Math.Max(befMax, aftMax);
+            float bandLow = Math.Min(befMin, aftMin);
+            float bandHigh = Math.Max(befMax, aftMax);
             if (befMax == aftMax)
             {
                 curveColor1 = _graphicTrendOverlapColor;
             }
-            else if (overlapHigh == befMax)
+            else if (bandHigh == befMax)
             {
                 curveColor1 = _graphicTrendBefMealColor;
             }
@@ -1955,30 +1951,30 @@ namespace Valneno.UserInterface
             }
 
 
-            float beforeMealLow = 0;
-            float beforeMealHigh = 0;
-            float afterMealLow = Math.Max(befMin, aftMin);
-            float afterMealHigh = Math.Min(befMax, aftMax);
-            if (overlapLow == befMin && overlapHigh == befMax)
+            float middleLow = 0;
+            float middleHigh = 0;
+            float intersectLow = Math.Max(befMin, aftMin);
+            float intersectHigh = Math.Min(befMax, aftMax);
+            if (bandLow == befMin && bandHigh == befMax)
             {
-                beforeMealLow = afterMealLow;
-                beforeMealHigh = afterMealHigh;
+                middleLow = intersectLow;
+                middleHigh = intersectHigh;
                 curveColor2 = _graphicTrendOverlapColor;
                 curveColor3 = _graphicTrendBefMealColor;
             }
-            else if (overlapLow == aftMin && overlapHigh == aftMax)
+            else if (bandLow == aftMin && bandHigh == aftMax)
             {
-                beforeMealLow = afterMealLow;
-                beforeMealHigh = afterMealHigh;
+                middleLow = intersectLow;
+                middleHigh = intersectHigh;
                 curveColor2 = _graphicTrendOverlapColor;
                 curveColor3 = _graphicTrendAftMealColor;
             }
-            else if (afterMealLow <= afterMealHigh)
+            else if (intersectLow <= intersectHigh)
             {
-                beforeMealLow = afterMealLow;
-                beforeMealHigh = afterMealHigh;
+                middleLow = intersectLow;
+                middleHigh = intersectHigh;
                 curveColor2 = _graphicTrendOverlapColor;
-                if (afterMealLow == befMin)
+                if (intersectLow == befMin)
                 {
                     curveColor3 = _graphicTrendAftMealColor;
                 }
@@ -1989,10 +1985,10 @@ namespace Valneno.UserInterface
             }
             else
             {
-                beforeMealLow = afterMealHigh;
-                beforeMealHigh = afterMealLow;
+                middleLow = intersectHigh;
+                middleHigh = intersectLow;
                 curveColor2 = Color.White;
-                if (afterMealHigh == befMax)
+                if (intersectHigh == befMax)
                 {
                     curveColor3 = _graphicTrendBefMealColor;
                 }
@@ -2002,16 +1998,16 @@ namespace Valneno.UserInterface
                 }
             }
 
-            PointPairList pList, pListo2, plist2, plist21, plistHypo, plistHyper, plistBlackBefMeal, plistBlackAftMeal, plistBlackNight;
-            pList = new PointPairList();
-            pListo2 = new PointPairList();
-            plist2 = new PointPairList();
-            plist21 = new PointPairList();
+            PointPairList plistBandLow, plistMiddleLow, plistMiddleHigh, plistBandHigh, plistHypo, plistHyper, plistBefMealAve, plistAftMealAve, plistNightAve;
+            plistBandLow = new PointPairList();
+            plistMiddleLow = new PointPairList();
+            plistMiddleHigh = new PointPairList();
+            plistBandHigh = new PointPairList();
             plistHypo = new PointPairList();
             plistHyper = new PointPairList();
-            plistBlackBefMeal = new PointPairList();
-            plistBlackAftMeal = new PointPairList();
-            plistBlackNight = new PointPairList();
+            plistBefMealAve = new PointPairList();
+            plistAftMealAve = new PointPairList();
+            plistNightAve = new PointPairList();
 
             double x;
             float y;
@@ -2022,21 +2018,21 @@ namespace Valneno.UserInterface
             {
                 x = XDate.DateTimeToXLDate(dt);
                 y = aveResult.DicBefMealAve[dt];
-                plistBlackBefMeal.Add(x, unitManager.FuncGetShowValue(y, unit));
+                plistBefMealAve.Add(x, unitManager.FuncGetShowValue(y, unit));
             }
 
             foreach (DateTime dt in aveResult.DicAftMealAve.Keys)
             {
                 x = XDate.DateTimeToXLDate(dt);
                 y = aveResult.DicAftMealAve[dt];
-                plistBlackAftMeal.Add(x, unitManager.FuncGetShowValue(y, unit));
+                plistAftMealAve.Add(x, unitManager.FuncGetShowValue(y, unit));
             }
 
             foreach (DateTime dt in aveResult.DicNightAve.Keys)
             {
                 x = XDate.DateTimeToXLDate(dt);
                 y = aveResult.DicNightAve[dt];
-                plistBlackNight.Add(x, unitManager.FuncGetShowValue(y, unit));
+                plistNightAve.Add(x, unitManager.FuncGetShowValue(y, unit));
             }
 
             // With no average dates the x scale keeps its previous limits and no bands are drawn.
@@ -2046,15 +2042,15 @@ namespace Valneno.UserInterface
                 double xMin = XDate.DateTimeToXLDate(dt.AddDays(-1));
                 double xMax = XDate.DateTimeToXLDate(aveResult.LstAveDateTime[aveResult.LstAveDateTime.Count - 1].AddDays(1));
 
-                pList.Add(xMin, overlapLow);
-                pList.Add(xMax, overlapLow);
+                plistBandLow.Add(xMin, bandLow);
+                plistBandLow.Add(xMax, bandLow);
 
-                pListo2.Add(xMin, beforeMealLow);
-                pListo2.Add(xMax, beforeMealLow);
-                plist2.Add(xMin, beforeMealHigh);
-                plist2.Add(xMax, beforeMealHigh);
-                plist21.Add(xMin, overlapHigh);
-                plist21.Add(xMax, overlapHigh);
+                plistMiddleLow.Add(xMin, middleLow);
+                plistMiddleLow.Add(xMax, middleLow);
+                plistMiddleHigh.Add(xMin, middleHigh);
+                plistMiddleHigh.Add(xMax, middleHigh);
+                plistBandHigh.Add(xMin, bandHigh);
+                plistBandHigh.Add(xMax, bandHigh);
                 plistHypo.Add(xMin, hypo);
                 plistHypo.Add(xMax, hypo);
                 plistHyper.Add(xMin, hyper);
@@ -2064,26 +2060,26 @@ namespace Valneno.UserInterface
                 pane.XAxis.Scale.Max = xMax;
             }
 
-            LineItem myCurveBlackBefMeal = pane.AddCurve("5", plistBlackBefMeal, Color.Red, SymbolType.Circle);
-            LineItem myCurveBlackAftMeal = pane.AddCurve("6", plistBlackAftMeal, Color.Orchid, SymbolType.Circle);
-            LineItem myCurveBlackNight = pane.AddCurve("7", plistBlackNight, Color.Black, SymbolType.Circle);
-            LineItem myCurveRed = pane.AddCurve("hypo", plistHypo, Color.Orange, SymbolType.None);
-            LineItem myCurveRed2 = pane.AddCurve("hyper", plistHyper, Color.Orange, SymbolType.None);
-            LineItem myCurve = pane.AddCurve("1", pList, Color.White, SymbolType.None);
-            LineItem myCurveO2 = pane.AddCurve("2", pListo2, curveColor3, SymbolType.None);
-            LineItem myCurveD = pane.AddCurve("3", plist2, curveColor2, SymbolType.None);
-            LineItem myCurveB = pane.AddCurve("4", plist21, curveColor1, SymbolType.None);
+            LineItem myCurveBefMealAve = pane.AddCurve("5", plistBefMealAve, Color.Red, SymbolType.Circle);
+            LineItem myCurveAftMealAve = pane.AddCurve("6", plistAftMealAve, Color.Orchid, SymbolType.Circle);
+            LineItem myCurveNightAve = pane.AddCurve("7", plistNightAve, Color.Black, SymbolType.Circle);
+            pane.AddCurve("hypo", plistHypo, Color.Orange, SymbolType.None);
+            pane.AddCurve("hyper", plistHyper, Color.Orange, SymbolType.None);
+            LineItem myCurveBandLow = pane.AddCurve("1", plistBandLow, Color.White, SymbolType.None);
+            LineItem myCurveMiddleLow = pane.AddCurve("2", plistMiddleLow, curveColor3, SymbolType.None);
+            LineItem myCurveMiddleHigh = pane.AddCurve("3", plistMiddleHigh, curveColor2, SymbolType.None);
+            LineItem myCurveBandHigh = pane.AddCurve("4", plistBandHigh, curveColor1, SymbolType.None);
 
-            myCurve.Line.Fill = new Fill(Color.White, Color.White, 90f);
-            myCurveO2.Line.Fill = new Fill(curveColor3, curveColor3, 90f);
-            myCurveD.Line.Fill = new Fill(curveColor2, curveColor2, 90f);
-            myCurveB.Line.Fill = new Fill(curveColor1, curveColor1, 90f);
+            myCurveBandLow.Line.Fill = new Fill(Color.White, Color.White, 90f);
+            myCurveMiddleLow.Line.Fill = new Fill(curveColor3, curveColor3, 90f);
+            myCurveMiddleHigh.Line.Fill = new Fill(curveColor2, curveColor2, 90f);
+            myCurveBandHigh.Line.Fill = new Fill(curveColor1, curveColor1, 90f);
 
             // The averages are always computed and only hidden by the check boxes, so toggling
             // does not change the x range or the bands.
-            myCurveBlackBefMeal.IsVisible = chkMealABBefMeal.Checked;
-            myCurveBlackAftMeal.IsVisible = chkMealABAftMeal.Checked;
-            myCurveBlackNight.IsVisible = chkMealABNight.Checked;
+            myCurveBefMealAve.IsVisible = chkMealABBefMeal.Checked;
+            myCurveAftMealAve.IsVisible = chkMealABAftMeal.Checked;
+            myCurveNightAve.IsVisible = chkMealABNight.Checked;
 
             _graphicMealABTrend.AxisChange();
             _graphicMealABTrend.Invalidate();
@@ -2264,7 +2260,7 @@ namespace Valneno.UserInterface
                         break;
                     case eQueryType.Today:
                         dtpEndTime.Value = DateTime.Now.Date;
-                        dtpStartTime.Value = DateTime.Now.Date; ;
+                        dtpStartTime.Value = DateTime.Now.Date;
                         break;
                     case eQueryType.Custom:
                         break;
