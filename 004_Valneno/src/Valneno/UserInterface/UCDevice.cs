@@ -328,18 +328,18 @@ namespace Valneno.UserInterface
                     ValnenoMessageBox.ShowInfo(SUserInterface.NotConnectedMeter);
                     return;
                 }
-                X44TimeInfo val = _commandSyncDealer.Cmd_SYNC_R_X44TimeInfo("XTInst" + this._runtimer.pipeID);
-                if (val.received)
+                X44TimeInfo timeInfo = _commandSyncDealer.Cmd_SYNC_R_X44TimeInfo(Consts.XTInst + this._runtimer.pipeID);
+                if (timeInfo.received)
                 {
                     // The meter reports the year as an offset from 2000 in one byte, e.g. 24 ->
                     // 2024. The other five bytes are taken as month, day, hour, minute and second
                     // in that order.
-                    byte year = val.RWyear[0];
-                    byte month = val.RWyear[1];
-                    byte day = val.RWyear[2];
-                    byte hour = val.RWyear[3];
-                    byte minute = val.RWyear[4];
-                    byte second = val.RWyear[5];
+                    byte year = timeInfo.RWyear[0];
+                    byte month = timeInfo.RWyear[1];
+                    byte day = timeInfo.RWyear[2];
+                    byte hour = timeInfo.RWyear[3];
+                    byte minute = timeInfo.RWyear[4];
+                    byte second = timeInfo.RWyear[5];
                     // Out-of-range bytes, such as month 0, make the DateTime constructor throw.
                     // The catch below shows that message and leaves the picker unchanged.
                     dtpX44TimeInfo.Value = new DateTime(2000 + year, month, day, hour, minute, second);
@@ -360,20 +360,20 @@ namespace Valneno.UserInterface
                     ValnenoMessageBox.ShowInfo(SUserInterface.NotConnectedMeter);
                     return;
                 }
-                X44TimeInfo val = new X44TimeInfo();
-                val.RWyear = new byte[6];
+                X44TimeInfo timeInfo = new X44TimeInfo();
+                timeInfo.RWyear = new byte[6];
                 // The year is sent as Year - 2000, e.g. 2024 -> 24. Convert.ToByte throws an
                 // OverflowException for years before 2000 or after 2255, and the catch reports it
                 // without sending anything.
-                val.RWyear[0] = Convert.ToByte(dtpX44TimeInfo.Value.Year - 2000);
-                val.RWyear[1] = Convert.ToByte(dtpX44TimeInfo.Value.Month);
-                val.RWyear[2] = Convert.ToByte(dtpX44TimeInfo.Value.Day);
-                val.RWyear[3] = Convert.ToByte(dtpX44TimeInfo.Value.Hour);
-                val.RWyear[4] = Convert.ToByte(dtpX44TimeInfo.Value.Minute);
-                val.RWyear[5] = Convert.ToByte(dtpX44TimeInfo.Value.Second);
+                timeInfo.RWyear[0] = Convert.ToByte(dtpX44TimeInfo.Value.Year - 2000);
+                timeInfo.RWyear[1] = Convert.ToByte(dtpX44TimeInfo.Value.Month);
+                timeInfo.RWyear[2] = Convert.ToByte(dtpX44TimeInfo.Value.Day);
+                timeInfo.RWyear[3] = Convert.ToByte(dtpX44TimeInfo.Value.Hour);
+                timeInfo.RWyear[4] = Convert.ToByte(dtpX44TimeInfo.Value.Minute);
+                timeInfo.RWyear[5] = Convert.ToByte(dtpX44TimeInfo.Value.Second);
                 // Success is shown as soon as the write call returns without throwing. No reply
                 // from the meter is checked here.
-                _commandSyncDealer.Cmd_SYNC_W_X44TimeInfo("XTInst" + this._runtimer.pipeID, val);
+                _commandSyncDealer.Cmd_SYNC_W_X44TimeInfo(Consts.XTInst + this._runtimer.pipeID, timeInfo);
                 ValnenoMessageBox.ShowInfo(SUserInterface.SetSucceeded);
             }
             catch (Exception ex)
@@ -391,17 +391,17 @@ namespace Valneno.UserInterface
                     ValnenoMessageBox.ShowInfo(SUserInterface.NotConnectedMeter);
                     return;
                 }
-                X44TimeInfo val = new X44TimeInfo();
-                val.RWyear = new byte[6];
+                X44TimeInfo timeInfo = new X44TimeInfo();
+                timeInfo.RWyear = new byte[6];
                 // The clock is read once, so every field comes from the same moment.
                 DateTime now = DateTime.Now;
-                val.RWyear[0] = Convert.ToByte(now.Year - 2000);
-                val.RWyear[1] = Convert.ToByte(now.Month);
-                val.RWyear[2] = Convert.ToByte(now.Day);
-                val.RWyear[3] = Convert.ToByte(now.Hour);
-                val.RWyear[4] = Convert.ToByte(now.Minute);
-                val.RWyear[5] = Convert.ToByte(now.Second);
-                _commandSyncDealer.Cmd_SYNC_W_X44TimeInfo("XTInst" + this._runtimer.pipeID, val);
+                timeInfo.RWyear[0] = Convert.ToByte(now.Year - 2000);
+                timeInfo.RWyear[1] = Convert.ToByte(now.Month);
+                timeInfo.RWyear[2] = Convert.ToByte(now.Day);
+                timeInfo.RWyear[3] = Convert.ToByte(now.Hour);
+                timeInfo.RWyear[4] = Convert.ToByte(now.Minute);
+                timeInfo.RWyear[5] = Convert.ToByte(now.Second);
+                _commandSyncDealer.Cmd_SYNC_W_X44TimeInfo(Consts.XTInst + this._runtimer.pipeID, timeInfo);
                 ValnenoMessageBox.ShowInfo(SUserInterface.SetSucceeded);
             }
             catch (Exception ex)
@@ -492,52 +492,52 @@ namespace Valneno.UserInterface
                 // The five reads run one after another on the UI thread, 100 ms apart. The panel
                 // stays unresponsive for at least 400 ms plus the time the commands themselves
                 // take.
-                X99OperateModel val = _commandSyncDealer.Cmd_SYNC_R_X99OperateModel("XTInst" + this._runtimer.pipeID);
+                X99OperateModel operateModel = _commandSyncDealer.Cmd_SYNC_R_X99OperateModel(Consts.XTInst + this._runtimer.pipeID);
                 System.Threading.Thread.Sleep(100);
-                XB1DateModel val2 = _commandSyncDealer.Cmd_SYNC_R_XB1DateModel("XTInst" + this._runtimer.pipeID);
+                XB1DateModel dateModel = _commandSyncDealer.Cmd_SYNC_R_XB1DateModel(Consts.XTInst + this._runtimer.pipeID);
                 System.Threading.Thread.Sleep(100);
-                XB2HypoModel val3 = _commandSyncDealer.Cmd_SYNC_R_XB2HypoModel("XTInst" + this._runtimer.pipeID);
+                XB2HypoModel hypoModel = _commandSyncDealer.Cmd_SYNC_R_XB2HypoModel(Consts.XTInst + this._runtimer.pipeID);
                 System.Threading.Thread.Sleep(100);
-                XB3KETONEModel val4 = _commandSyncDealer.Cmd_SYNC_R_XB3KETONEModel("XTInst" + this._runtimer.pipeID);
+                XB3KETONEModel ketoneModel = _commandSyncDealer.Cmd_SYNC_R_XB3KETONEModel(Consts.XTInst + this._runtimer.pipeID);
                 System.Threading.Thread.Sleep(100);
-                XB4AClock val5 = _commandSyncDealer.Cmd_SYNC_R_XB4AClock("XTInst" + this._runtimer.pipeID);
+                XB4AClock alarmClock = _commandSyncDealer.Cmd_SYNC_R_XB4AClock(Consts.XTInst + this._runtimer.pipeID);
                 // Each result is applied only if its received flag is set. A read that got no
                 // reply leaves its combo blank from the clearing above.
-                if (val.received)
+                if (operateModel.received)
                 {
                     // The combos are DropDownList, so setting Text selects the item with that
                     // exact text. Text that matches no item leaves the selection at none.
-                    cmbX99OperateModel.Text = new TypeX99OperateModel().Parse(val.RWmodel);
+                    cmbX99OperateModel.Text = new TypeX99OperateModel().Parse(operateModel.RWmodel);
                 }
-                if (val2.received)
+                if (dateModel.received)
                 {
-                    cmbXB1DateModel.Text = new TypeXB1DateModel().Parse(val2.RWmodel);
+                    cmbXB1DateModel.Text = new TypeXB1DateModel().Parse(dateModel.RWmodel);
                 }
-                if (val3.received)
+                if (hypoModel.received)
                 {
-                    cmbXB2HypoModel.Text = new TypeXB2HypoModel().Parse(val3.RWmodel);
+                    cmbXB2HypoModel.Text = new TypeXB2HypoModel().Parse(hypoModel.RWmodel);
                 }
-                if (val4.received)
+                if (ketoneModel.received)
                 {
-                    cmbXB3KETONEModel.Text = new TypeXB3KETONEModel().Parse(val4.RWmodel);
+                    cmbXB3KETONEModel.Text = new TypeXB3KETONEModel().Parse(ketoneModel.RWmodel);
                 }
-                if (val5.received)
+                if (alarmClock.received)
                 {
-                    cmbXB4AClockEnable1.Text = new TypeXB4AClock().Parse(val5.RWenable1);
-                    cmbXB4AClockEnable2.Text = new TypeXB4AClock().Parse(val5.RWenable2);
-                    cmbXB4AClockEnable3.Text = new TypeXB4AClock().Parse(val5.RWenable3);
-                    cmbXB4AClockEnable4.Text = new TypeXB4AClock().Parse(val5.RWenable4);
-                    cmbXB4AClockEnable5.Text = new TypeXB4AClock().Parse(val5.RWenable5);
-                    cmbXB4AClockhour1.Text = new TypeXB4AClockHour().Parse(val5.RWhour1);
-                    cmbXB4AClockhour2.Text = new TypeXB4AClockHour().Parse(val5.RWhour2);
-                    cmbXB4AClockhour3.Text = new TypeXB4AClockHour().Parse(val5.RWhour3);
-                    cmbXB4AClockhour4.Text = new TypeXB4AClockHour().Parse(val5.RWhour4);
-                    cmbXB4AClockhour5.Text = new TypeXB4AClockHour().Parse(val5.RWhour5);
-                    cmbXB4AClockminute1.Text = new TypeXB4AClockMinute().Parse(val5.RWminute1);
-                    cmbXB4AClockminute2.Text = new TypeXB4AClockMinute().Parse(val5.RWminute2);
-                    cmbXB4AClockminute3.Text = new TypeXB4AClockMinute().Parse(val5.RWminute3);
-                    cmbXB4AClockminute4.Text = new TypeXB4AClockMinute().Parse(val5.RWminute4);
-                    cmbXB4AClockminute5.Text = new TypeXB4AClockMinute().Parse(val5.RWminute5);
+                    cmbXB4AClockEnable1.Text = new TypeXB4AClock().Parse(alarmClock.RWenable1);
+                    cmbXB4AClockEnable2.Text = new TypeXB4AClock().Parse(alarmClock.RWenable2);
+                    cmbXB4AClockEnable3.Text = new TypeXB4AClock().Parse(alarmClock.RWenable3);
+                    cmbXB4AClockEnable4.Text = new TypeXB4AClock().Parse(alarmClock.RWenable4);
+                    cmbXB4AClockEnable5.Text = new TypeXB4AClock().Parse(alarmClock.RWenable5);
+                    cmbXB4AClockhour1.Text = new TypeXB4AClockHour().Parse(alarmClock.RWhour1);
+                    cmbXB4AClockhour2.Text = new TypeXB4AClockHour().Parse(alarmClock.RWhour2);
+                    cmbXB4AClockhour3.Text = new TypeXB4AClockHour().Parse(alarmClock.RWhour3);
+                    cmbXB4AClockhour4.Text = new TypeXB4AClockHour().Parse(alarmClock.RWhour4);
+                    cmbXB4AClockhour5.Text = new TypeXB4AClockHour().Parse(alarmClock.RWhour5);
+                    cmbXB4AClockminute1.Text = new TypeXB4AClockMinute().Parse(alarmClock.RWminute1);
+                    cmbXB4AClockminute2.Text = new TypeXB4AClockMinute().Parse(alarmClock.RWminute2);
+                    cmbXB4AClockminute3.Text = new TypeXB4AClockMinute().Parse(alarmClock.RWminute3);
+                    cmbXB4AClockminute4.Text = new TypeXB4AClockMinute().Parse(alarmClock.RWminute4);
+                    cmbXB4AClockminute5.Text = new TypeXB4AClockMinute().Parse(alarmClock.RWminute5);
                 }
             }
             catch (Exception ex)
@@ -564,9 +564,9 @@ namespace Valneno.UserInterface
                 bool skipped = false;
                 if (DoValidationXB1DateModel())
                 {
-                    XB1DateModel val = new XB1DateModel();
-                    val.RWmodel = new TypeXB1DateModel().ReParse(cmbXB1DateModel.SelectedItem.ToString());
-                    _commandSyncDealer.Cmd_SYNC_W_XB1DateModel("XTInst" + this._runtimer.pipeID, val);
+                    XB1DateModel dateModel = new XB1DateModel();
+                    dateModel.RWmodel = new TypeXB1DateModel().ReParse(cmbXB1DateModel.SelectedItem.ToString());
+                    _commandSyncDealer.Cmd_SYNC_W_XB1DateModel(Consts.XTInst + this._runtimer.pipeID, dateModel);
                 }
                 else
                 {
@@ -574,22 +574,22 @@ namespace Valneno.UserInterface
                 }
                 if (DoValidationX99OperateModel())
                 {
-                    X99OperateModel val2 = new X99OperateModel();
-                    val2.RWmodel = new TypeX99OperateModel().ReParse(cmbX99OperateModel.SelectedItem.ToString());
-                    _commandSyncDealer.Cmd_SYNC_W_X99OperateModel("XTInst" + this._runtimer.pipeID, val2);
+                    X99OperateModel operateModel = new X99OperateModel();
+                    operateModel.RWmodel = new TypeX99OperateModel().ReParse(cmbX99OperateModel.SelectedItem.ToString());
+                    _commandSyncDealer.Cmd_SYNC_W_X99OperateModel(Consts.XTInst + this._runtimer.pipeID, operateModel);
                     // The comparison uses the byte returned by ReParse, not the displayed text.
-                    if (val2.RWmodel == 34)
+                    if (operateModel.RWmodel == 34)
                     {
                         // Hypo and ketone are written together or not at all. Both selections must
                         // be present before either command is sent.
                         if (DoValidationXB2HypoModel() && DoValidationXB3KETONEModel())
                         {
-                            XB2HypoModel val3 = new XB2HypoModel();
-                            val3.RWmodel = new TypeXB2HypoModel().ReParse(cmbXB2HypoModel.SelectedItem.ToString());
-                            _commandSyncDealer.Cmd_SYNC_W_XB2HypoModel("XTInst" + this._runtimer.pipeID, val3);
-                            XB3KETONEModel val4 = new XB3KETONEModel();
-                            val4.RWmodel = new TypeXB3KETONEModel().ReParse(cmbXB3KETONEModel.SelectedItem.ToString());
-                            _commandSyncDealer.Cmd_SYNC_W_XB3KETONEModel("XTInst" + this._runtimer.pipeID, val4);
+                            XB2HypoModel hypoModel = new XB2HypoModel();
+                            hypoModel.RWmodel = new TypeXB2HypoModel().ReParse(cmbXB2HypoModel.SelectedItem.ToString());
+                            _commandSyncDealer.Cmd_SYNC_W_XB2HypoModel(Consts.XTInst + this._runtimer.pipeID, hypoModel);
+                            XB3KETONEModel ketoneModel = new XB3KETONEModel();
+                            ketoneModel.RWmodel = new TypeXB3KETONEModel().ReParse(cmbXB3KETONEModel.SelectedItem.ToString());
+                            _commandSyncDealer.Cmd_SYNC_W_XB3KETONEModel(Consts.XTInst + this._runtimer.pipeID, ketoneModel);
                         }
                         else
                         {
@@ -599,23 +599,23 @@ namespace Valneno.UserInterface
                         // the meter in one command.
                         if (DoValidationXB4AClock())
                         {
-                            XB4AClock val5 = new XB4AClock();
-                            val5.RWenable1 = new TypeXB4AClock().ReParse(cmbXB4AClockEnable1.SelectedItem.ToString());
-                            val5.RWenable2 = new TypeXB4AClock().ReParse(cmbXB4AClockEnable2.SelectedItem.ToString());
-                            val5.RWenable3 = new TypeXB4AClock().ReParse(cmbXB4AClockEnable3.SelectedItem.ToString());
-                            val5.RWenable4 = new TypeXB4AClock().ReParse(cmbXB4AClockEnable4.SelectedItem.ToString());
-                            val5.RWenable5 = new TypeXB4AClock().ReParse(cmbXB4AClockEnable5.SelectedItem.ToString());
-                            val5.RWhour1 = new TypeXB4AClockHour().ReParse(cmbXB4AClockhour1.SelectedItem.ToString());
-                            val5.RWhour2 = new TypeXB4AClockHour().ReParse(cmbXB4AClockhour2.SelectedItem.ToString());
-                            val5.RWhour3 = new TypeXB4AClockHour().ReParse(cmbXB4AClockhour3.SelectedItem.ToString());
-                            val5.RWhour4 = new TypeXB4AClockHour().ReParse(cmbXB4AClockhour4.SelectedItem.ToString());
-                            val5.RWhour5 = new TypeXB4AClockHour().ReParse(cmbXB4AClockhour5.SelectedItem.ToString());
-                            val5.RWminute1 = new TypeXB4AClockMinute().ReParse(cmbXB4AClockminute1.SelectedItem.ToString());
-                            val5.RWminute2 = new TypeXB4AClockMinute().ReParse(cmbXB4AClockminute2.SelectedItem.ToString());
-                            val5.RWminute3 = new TypeXB4AClockMinute().ReParse(cmbXB4AClockminute3.SelectedItem.ToString());
-                            val5.RWminute4 = new TypeXB4AClockMinute().ReParse(cmbXB4AClockminute4.SelectedItem.ToString());
-                            val5.RWminute5 = new TypeXB4AClockMinute().ReParse(cmbXB4AClockminute5.SelectedItem.ToString());
-                            _commandSyncDealer.Cmd_SYNC_W_XB4AClock("XTInst" + this._runtimer.pipeID, val5);
+                            XB4AClock alarmClock = new XB4AClock();
+                            alarmClock.RWenable1 = new TypeXB4AClock().ReParse(cmbXB4AClockEnable1.SelectedItem.ToString());
+                            alarmClock.RWenable2 = new TypeXB4AClock().ReParse(cmbXB4AClockEnable2.SelectedItem.ToString());
+                            alarmClock.RWenable3 = new TypeXB4AClock().ReParse(cmbXB4AClockEnable3.SelectedItem.ToString());
+                            alarmClock.RWenable4 = new TypeXB4AClock().ReParse(cmbXB4AClockEnable4.SelectedItem.ToString());
+                            alarmClock.RWenable5 = new TypeXB4AClock().ReParse(cmbXB4AClockEnable5.SelectedItem.ToString());
+                            alarmClock.RWhour1 = new TypeXB4AClockHour().ReParse(cmbXB4AClockhour1.SelectedItem.ToString());
+                            alarmClock.RWhour2 = new TypeXB4AClockHour().ReParse(cmbXB4AClockhour2.SelectedItem.ToString());
+                            alarmClock.RWhour3 = new TypeXB4AClockHour().ReParse(cmbXB4AClockhour3.SelectedItem.ToString());
+                            alarmClock.RWhour4 = new TypeXB4AClockHour().ReParse(cmbXB4AClockhour4.SelectedItem.ToString());
+                            alarmClock.RWhour5 = new TypeXB4AClockHour().ReParse(cmbXB4AClockhour5.SelectedItem.ToString());
+                            alarmClock.RWminute1 = new TypeXB4AClockMinute().ReParse(cmbXB4AClockminute1.SelectedItem.ToString());
+                            alarmClock.RWminute2 = new TypeXB4AClockMinute().ReParse(cmbXB4AClockminute2.SelectedItem.ToString());
+                            alarmClock.RWminute3 = new TypeXB4AClockMinute().ReParse(cmbXB4AClockminute3.SelectedItem.ToString());
+                            alarmClock.RWminute4 = new TypeXB4AClockMinute().ReParse(cmbXB4AClockminute4.SelectedItem.ToString());
+                            alarmClock.RWminute5 = new TypeXB4AClockMinute().ReParse(cmbXB4AClockminute5.SelectedItem.ToString());
+                            _commandSyncDealer.Cmd_SYNC_W_XB4AClock(Consts.XTInst + this._runtimer.pipeID, alarmClock);
                         }
                         else
                         {
