@@ -64,17 +64,15 @@ namespace JALMELIO.UserInterface
 
 
    
-			ConstConfig.GetValue("Company");
-			string mainTitle = ConstConfig.GetValue("CompanyName");
-			this.Text = mainTitle;
+			this.Text = ConstConfig.GetValue("CompanyName");
 
             //构建TAB页字典
             _dicUCs = new Dictionary<string, UserControl>();
-            _dicUCs.Add(UCPatient, (UserControl)new Valneno.UserInterface.UCPatient());
-            _dicUCs.Add(UCDoctorInfos, (UserControl)new Valneno.UserInterface.UCDoctorInfos());
-            _dicUCs.Add(UCReports, (UserControl)new Valneno.UserInterface.UCReports());
-            _dicUCs.Add(UCDevice, (UserControl)new Valneno.UserInterface.UCDevice());
-            _dicUCs.Add(UCGeneral, (UserControl)new Valneno.UserInterface.UCGeneral());
+            _dicUCs.Add(UCPatient, new Valneno.UserInterface.UCPatient());
+            _dicUCs.Add(UCDoctorInfos, new Valneno.UserInterface.UCDoctorInfos());
+            _dicUCs.Add(UCReports, new Valneno.UserInterface.UCReports());
+            _dicUCs.Add(UCDevice, new Valneno.UserInterface.UCDevice());
+            _dicUCs.Add(UCGeneral, new Valneno.UserInterface.UCGeneral());
 
             //默认进入测量面板
             this.pnlMainCenter.Controls.Clear();
@@ -86,7 +84,7 @@ namespace JALMELIO.UserInterface
 
             // In the patient edition all patients are listed now; in the doctor edition the list
             // is filled after login in MainForm_Load.
-            if (!bool.Parse(ConstConfig.GetValue("DoctorVersion")))
+            if (!bool.Parse(ConstConfig.GetValue(Consts.DoctorVersion)))
             {
                 foreach (Patient p in PatientManager.GetInstance().DicPatient.Values)
                 {
@@ -110,7 +108,7 @@ namespace JALMELIO.UserInterface
         void MainForm_Load(object sender, EventArgs e)
         {
             // Doctor edition requires a login; cancelling it ends the process.
-            if (bool.Parse(ConstConfig.GetValue("DoctorVersion")))
+            if (bool.Parse(ConstConfig.GetValue(Consts.DoctorVersion)))
             {
                 FrmLogin frmLogin = new Valneno.UserInterface.FrmLogin();
 
@@ -121,9 +119,9 @@ namespace JALMELIO.UserInterface
                     
                     // The relation data is loaded before the doctor's patients are queried.
                     DoctorManager.GetInstance().CurDoctor.FuncLoadRelationDB();
-                    Dictionary<String, Patient> lstPatient = DoctorManager.GetInstance().CurDoctor.FuncQueryPatient(true);
+                    Dictionary<String, Patient> dicPatient = DoctorManager.GetInstance().CurDoctor.FuncQueryPatient(true);
 
-                    foreach (Patient p in lstPatient.Values)
+                    foreach (Patient p in dicPatient.Values)
                     {
                         this.cmbPatients.Items.Add(p);
                     }

@@ -70,7 +70,6 @@ namespace Valneno.UserInterface
 
         private void btnSetFolder_Click(object sender, EventArgs e)
         {
-            string folderpath = string.Empty;
             try
             {
                 var folderbrowserdailog = new FolderBrowserDialog();
@@ -81,8 +80,7 @@ namespace Valneno.UserInterface
                 // folder.
                 if (folderbrowserdailog.ShowDialog() == DialogResult.OK)
                 {
-                    folderpath = folderbrowserdailog.SelectedPath;
-                    txtFolder.Text = folderpath;
+                    txtFolder.Text = folderbrowserdailog.SelectedPath;
                 }
                 folderbrowserdailog.Dispose();
             }

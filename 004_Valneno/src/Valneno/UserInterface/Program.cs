@@ -70,7 +70,7 @@ namespace Valneno.UserInterface
 		{
 			// ExceptionObject is cast to Exception; an object of another type would make this
 			// throw.
-			Valneno.Log.LogUtil.SysLog("source:"+sender.ToString()+" error:"+ (e.ExceptionObject as Exception).Message.ToString()+" StackTrace:" + (e.ExceptionObject as Exception).StackTrace);
+			Valneno.Log.LogUtil.SysLog("source:"+sender.ToString()+" error:"+ (e.ExceptionObject as Exception).Message+" StackTrace:" + (e.ExceptionObject as Exception).StackTrace);
 
             //just for debug
             Valneno.Log.LogUtil.SysLog((e.ExceptionObject as Exception).Message);

@@ -57,7 +57,7 @@ namespace Valneno.UserInterface
             this.label8 = new System.Windows.Forms.Label();
             this.nudBefMealHigh = new System.Windows.Forms.NumericUpDown();
             this.nudHypoLowLimit = new System.Windows.Forms.NumericUpDown();
-            this.labelX = new System.Windows.Forms.Label();
+            this.lblHyperHighLimit = new System.Windows.Forms.Label();
             this.label12 = new System.Windows.Forms.Label();
             this.label13 = new System.Windows.Forms.Label();
             this.nudAftMealLow = new System.Windows.Forms.NumericUpDown();
@@ -288,7 +288,7 @@ namespace Valneno.UserInterface
             this.panel1.Controls.Add(this.label8);
             this.panel1.Controls.Add(this.nudBefMealHigh);
             this.panel1.Controls.Add(this.nudHypoLowLimit);
-            this.panel1.Controls.Add(this.labelX);
+            this.panel1.Controls.Add(this.lblHyperHighLimit);
             this.panel1.Controls.Add(this.label12);
             this.panel1.Controls.Add(this.label13);
             this.panel1.Controls.Add(this.nudAftMealLow);
@@ -367,11 +367,11 @@ namespace Valneno.UserInterface
             0});
             this.nudHypoLowLimit.Name = "nudHypoLowLimit";
             // 
-            // labelX
+            // lblHyperHighLimit
             // 
-            resources.ApplyResources(this.labelX, "labelX");
-            this.labelX.ForeColor = System.Drawing.Color.Red;
-            this.labelX.Name = "labelX";
+            resources.ApplyResources(this.lblHyperHighLimit, "lblHyperHighLimit");
+            this.lblHyperHighLimit.ForeColor = System.Drawing.Color.Red;
+            this.lblHyperHighLimit.Name = "lblHyperHighLimit";
             // 
             // label12
             // 
@@ -790,7 +790,7 @@ namespace Valneno.UserInterface
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.NumericUpDown nudBefMealHigh;
         private System.Windows.Forms.NumericUpDown nudHypoLowLimit;
-        private System.Windows.Forms.Label labelX;
+        private System.Windows.Forms.Label lblHyperHighLimit;
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.NumericUpDown nudAftMealLow;

@@ -55,7 +55,7 @@ namespace Valneno.UserInterface
                 cmbDiabetesType.SelectedIndex = 0;
 
                 cmbMonday.Items.AddRange(ComboxWorkOROff.name);
-                cmbThursday.Items.AddRange(ComboxWorkOROff.name); ;
+                cmbThursday.Items.AddRange(ComboxWorkOROff.name);
                 cmbWednesday.Items.AddRange(ComboxWorkOROff.name);
                 cmbTuesday.Items.AddRange(ComboxWorkOROff.name);
                 cmbFriday.Items.AddRange(ComboxWorkOROff.name);
@@ -75,7 +75,7 @@ namespace Valneno.UserInterface
 
                 // bool.Parse accepts only "true" or "false", ignoring case. Any other value
                 // throws, the catch logs it, and the delete button keeps its designer visibility.
-                if (bool.Parse(ConstConfig.GetValue("DoctorVersion")))
+                if (bool.Parse(ConstConfig.GetValue(Consts.DoctorVersion)))
                 {
                     btnDelete.Visible = true;
                 }
