@@ -1,7 +1,7 @@
 // Stands in for: the XT glucose meter on its serial line.
 // It plays the meter over standard input and output, which start.sh joins to a pseudo-terminal with
 // socat; it follows the frame layout written at the top of
-// 001_JALMELIO/src/Valneno/Communication/Converter/BracketDataConverter.cs (it shares no code with
+// JALMELIO/src/Valneno/Communication/Converter/BracketDataConverter.cs (it shares no code with
 // the program). Its state: a running clock that X44 sets, the options that X88, X99, XBB and
 // XB1..XB4 set, the temperature and voltages that X33 sets, the serial number and unit given at
 // its start, and the readings read at its start from a CSV file ("yyyy-MM-dd HH:mm[:ss],mg/dL" a line; empty lines and lines starting with '#'
